@@ -1,0 +1,88 @@
+using System;
+using System.Net.Mail;
+
+namespace Atualizacao
+{
+    /// <summary>
+    /// Sends mail over SMTP and builds the standard footer for automatic e-mails.
+    /// </summary>
+    public class EMail
+	{
+		public EMail()
+		{
+		}
+
+        /// <summary>
+        /// Retorna o e-mail de contato da Garvetra
+        /// </summary>
+        public static string ContatoEMailPadraoObter()
+        {
+            var resultado = "contato@garvetra.example";
+
+            return resultado;
+        }
+
+        /// <summary>
+        /// Retorna o rodapé com fonte padrão de todos os emails automáticos, avisando ao cliente que o e-mail é automático
+        /// </summary>
+        public static string EMailRodapeAssinaturaHTMLPadraoObter(string SoftwareNome = "Garvetra iControle")
+		{
+            // SoftwareNome is inserted into the HTML as is. Callers append this footer to the
+            // body.
+            var resultado = "<hr />" + Environment.NewLine + "<br />" + Environment.NewLine + "<i>Este e-mail foi enviado de forma automática pelo software " + SoftwareNome + " e não deve ser respondido diretamente. Para maiores informações utilize os canais de atendimento.</i><br /><br />" + Environment.NewLine + "<div style='width: 100px; text-align: center;'>" + Environment.NewLine + "<a href='https://www.garvetra.example'><img style='border-style: none;' src='https://www.garvetra.example/images/logo-default-191x52.png' /></a><br />" + Environment.NewLine + "<a style='font-size: 11px;' href='https://www.garvetra.example'>www.garvetra.example</a>" + Environment.NewLine + "</div>";
+
+			return resultado;
+		}
+
+        /// <summary>
+        /// Envia um e-mail para o suporte Garvetra
+        /// </summary>
+        public static void ContatoEMailEnviar(string Titulo, string Corpo, string[] Destinatarios, string[] Copias = null, string[] CopiasOcultas = null, string[] Anexos = null)
+        {
+            // Uses a fixed server on port 587 with SSL. The contact address is both sender and
+            // login.
+            EMailEnviar("mail.garvetra.example", 587, true, ContatoEMailPadraoObter(), "SMTP_PASSWORD", Titulo, Corpo, true, Destinatarios, Copias, CopiasOcultas, Anexos);
+        }
+
+        public static void EMailEnviar(string SMTPServidor, int? SMTPPorta, bool SMTPSSL, string Remetente, string Senha, string Titulo, string Corpo, bool HTMLFormato, string[] Destinatarios, string[] Copias, string[] CopiasOcultas, string[] Anexos)
+		{
+			MailMessage mail = new MailMessage();
+			mail.Subject = Titulo;
+			mail.Body = Corpo;
+			mail.IsBodyHtml = HTMLFormato;
+			mail.From = new MailAddress(Remetente);
+
+			// At least one list must be non-null. Empty arrays still pass this check.
+			if (Destinatarios == null && Copias == null && CopiasOcultas == null) throw new Exception("Pelo menos um destinatário ou uma cópia ou uma cópia oculta devem ser especicidados!");
+
+			if (Destinatarios != null)
+			  foreach (string email in Destinatarios)
+				mail.To.Add(email);
+
+
+			if (Copias != null)
+			  foreach (string email in Copias)
+				mail.CC.Add(email);
+
+
+			if (CopiasOcultas != null)
+			  foreach (string email in CopiasOcultas)
+				mail.Bcc.Add(email);
+
+
+			if (Anexos != null)
+			  foreach (string nomeArquivo in Anexos)
+            
+                mail.Attachments.Add(new Attachment(nomeArquivo));
+
+
+            SmtpClient smtp = new SmtpClient(SMTPServidor);
+			smtp.Credentials = new System.Net.NetworkCredential(Remetente, Senha);
+			// A null port falls back to 25.
+			smtp.Port = SMTPPorta.GetValueOrDefault(25);
+			smtp.EnableSsl = SMTPSSL;
+			// Send is synchronous and throws SmtpException on failure.
+			smtp.Send(mail);
+		}
+	}
+}
