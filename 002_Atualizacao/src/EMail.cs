@@ -39,9 +39,11 @@ namespace Atualizacao
         /// </summary>
         public static void ContatoEMailEnviar(string Titulo, string Corpo, string[] Destinatarios, string[] Copias = null, string[] CopiasOcultas = null, string[] Anexos = null)
         {
-            // Uses a fixed server on port 587 with SSL. The contact address is both sender and
-            // login.
-            EMailEnviar("mail.garvetra.example", 587, true, ContatoEMailPadraoObter(), "SMTP_PASSWORD", Titulo, Corpo, true, Destinatarios, Copias, CopiasOcultas, Anexos);
+            // Uses the server, port and SSL of the settings SMTPServidor, SMTPPorta and SMTPSSL,
+            // or mail.garvetra.example on port 587 with SSL when they are absent. The contact
+            // address is both sender and login.
+            var configuracoes = System.Configuration.ConfigurationManager.AppSettings;
+            EMailEnviar(configuracoes["SMTPServidor"] ?? "mail.garvetra.example", int.TryParse(configuracoes["SMTPPorta"], out var porta) ? porta : 587, bool.TryParse(configuracoes["SMTPSSL"], out var ssl) ? ssl : true, ContatoEMailPadraoObter(), "SMTP_PASSWORD", Titulo, Corpo, true, Destinatarios, Copias, CopiasOcultas, Anexos);
         }
 
         public static void EMailEnviar(string SMTPServidor, int? SMTPPorta, bool SMTPSSL, string Remetente, string Senha, string Titulo, string Corpo, bool HTMLFormato, string[] Destinatarios, string[] Copias, string[] CopiasOcultas, string[] Anexos)

@@ -1,5 +1,4 @@
 using CommonMark;
-using IWshRuntimeLibraryDependencia;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using System;
@@ -121,6 +120,21 @@ namespace Atualizacao
             // The form counts as themed only when its BackColor equals ControleFundoCor exactly.
             // TemaEscuroDefinir sets that colour on the control it is given.
             return Formulario.BackColor == ControleFundoCor;
+        }
+
+        /// <summary>
+        /// Theme of a WPF host; kept apart so that WPF is only loaded when such a control exists.
+        /// </summary>
+        private static void elementoHospedeiroTemaDefinir(Control Controle)
+        {
+            System.Windows.Forms.Integration.ElementHost ehost = Controle as System.Windows.Forms.Integration.ElementHost;
+            if (ehost.Child is System.Windows.Controls.TextBox)
+            {
+                var eBox = ehost.Child as System.Windows.Controls.TextBox;
+                if (eBox.TextWrapping == System.Windows.TextWrapping.Wrap) eBox.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(CaixaEscuraFundoCor.A, CaixaEscuraFundoCor.R, CaixaEscuraFundoCor.G, CaixaEscuraFundoCor.B));
+                else eBox.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(CaixaFundoCor.A, CaixaFundoCor.R, CaixaFundoCor.G, CaixaFundoCor.B));
+                eBox.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(TextoCorNitido.A, TextoCorNitido.R, TextoCorNitido.G, TextoCorNitido.B));
+            }
         }
 
         public static void TemaEscuroDefinir(Control Controle, Boolean ControlesEstender = true, String[] ControlesExtensaoIgnorar = null, String IconeSiglaAdicionar = null)
@@ -500,17 +514,7 @@ namespace Atualizacao
                 Controle.BackColor = CaixaEscuraFundoCor;
             }
 
-            else if (Controle is System.Windows.Forms.Integration.ElementHost)
-            {
-                System.Windows.Forms.Integration.ElementHost ehost = Controle as System.Windows.Forms.Integration.ElementHost;
-                if (ehost.Child is System.Windows.Controls.TextBox)
-                {
-                    var eBox = ehost.Child as System.Windows.Controls.TextBox;
-                    if (eBox.TextWrapping == System.Windows.TextWrapping.Wrap) eBox.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(CaixaEscuraFundoCor.A, CaixaEscuraFundoCor.R, CaixaEscuraFundoCor.G, CaixaEscuraFundoCor.B));
-                    else eBox.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(CaixaFundoCor.A, CaixaFundoCor.R, CaixaFundoCor.G, CaixaFundoCor.B));
-                    eBox.Foreground = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb(TextoCorNitido.A, TextoCorNitido.R, TextoCorNitido.G, TextoCorNitido.B));
-                }
-            }
+            else if (Controle.GetType().FullName == "System.Windows.Forms.Integration.ElementHost") elementoHospedeiroTemaDefinir(Controle);
 
             else if (Controle is TextBox)
             {

@@ -1,17 +1,4 @@
 using CommonMark;
-using Ecf.ImportarProdutosExcel;
-using ImportarPedidosDoXML;
-using garvoZo.EnvioEmail;
-using garvoZo.IntegracaoNFe;
-using garvoZo.NFCe;
-using garvoZo.NFe;
-using garvoZo.Repositorio;
-using garvoZo.ReutilizarNFe;
-using garvoZo.Serializador;
-using garvoZoMarketplaces.Correios;
-using garvoZoMarketplaces.Viacep;
-using Ionic.Zip;
-using IOPack;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.SqlServer.Server;
@@ -30,12 +17,10 @@ using System.Security.Policy;
 using System.ServiceProcess;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using static garvoZo.Serializador.Serializacoes;
 using static System.Collections.Specialized.BitVector32;
 using System.Drawing.Imaging;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ToolTip;
 using System.Windows;
-using TweetSharp;
 using System.Windows.Threading;
 
 namespace Atualizacao
@@ -82,7 +67,7 @@ namespace Atualizacao
                     Atualizacao(new Tuple<int, int, int>(1, 1, 1));
                 if (!String.IsNullOrEmpty(Temp))
                 {
-                    var PedidosObj = JSONParaObjeto(Temp);
+                    dynamic PedidosObj = JSONParaObjeto(Temp);
                     // Orders still expected from the offset, never negative and capped at Limit.
                     // For example, a total of 130 with offset 100 gives 30.
                     PedidosNaConsulta = PedidosObj["total"] - PedidoInicial > 0 ? PedidosObj["total"] - PedidoInicial : 0;
