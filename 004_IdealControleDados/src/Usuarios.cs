@@ -85,7 +85,7 @@ namespace Ideal.Controle.Dados
             if (PadraoAntigo)
                 pass = (Usuario + "=" + Senha).GetHashCode().ToString();
             else
-                pass = Atualizacao.Util.SHA1HashObter("iControle2021-*" + Usuario + "=" + Senha);
+                pass = UtilWeb.SHA1HashObter("iControle2021-*" + Usuario + "=" + Senha);
 
             return pass;
         }

@@ -284,7 +284,7 @@ namespace Ideal.Controle.Utilidades
         public static TimeSpan MP3TempoTotalObter(MemoryStream MP3Sequencia)
         {
             MP3Sequencia.Seek(0, SeekOrigin.Begin);
-            Mp3FileReader r = new Mp3FileReader(MP3Sequencia);
+            Mp3FileReader r = new Mp3FileReader(MP3Sequencia, formato => new NLayer.NAudioSupport.Mp3FrameDecompressor(formato));
             return r.TotalTime;
         }
 
