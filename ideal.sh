@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
 # iControle: ./ideal.sh test installs what is missing, starts MariaDB, builds the solution and runs
-# all tests against a database of their own, made afresh.
+# all tests against a database of their own, made afresh; ./ideal.sh start does the same setup,
+# creates the program's database when it is missing, builds and runs the program on $DISPLAY.
 set -euo pipefail
 cd "$(dirname "$0")"
 sudo=""
@@ -54,8 +55,15 @@ case "${1:-}" in
         dotnet build IdealControle.sln
         xvfb-run -a dotnet test IdealControle.sln --no-build
         ;;
+    start)
+        instalar
+        banco_iniciar
+        [ -n "$($sudo mariadb -uroot -N -e "show databases like 'icontrole'")" ] || banco_criar icontrole
+        dotnet build 003_IdealControleWindows/IdealControle.csproj
+        MONO_IOMAP=all mono 003_IdealControleWindows/bin/Debug/net48/IdealControle.exe
+        ;;
     *)
-        echo "uso: $0 test" >&2
+        echo "uso: $0 test|start" >&2
         exit 2
         ;;
 esac

@@ -17,6 +17,27 @@ namespace Ideal.Controle.Utilidades
     /// </summary>
     public class Sistema
     {
+        private static int _usuarioId;
+
+        /// <summary>
+        /// O usuário que entrou no programa, o mesmo em todos os formulários.
+        /// </summary>
+        public int UsuarioId
+        {
+            get { return _usuarioId; }
+            set { _usuarioId = value; }
+        }
+
+        /// <summary>
+        /// O usuário de quem trata a tela, como quem a abriu o passou.
+        /// </summary>
+        public int UsuarioIdProcesso { get; set; }
+
+        /// <summary>
+        /// O que quem abriu a tela passou.
+        /// </summary>
+        public Dictionary<string, object> Parametros { get; set; }
+
         /// <summary>
         /// Verdadeiro apenas quando a configuração "Remoto" diz que o banco é alcançado pela conexão remota.
         /// </summary>

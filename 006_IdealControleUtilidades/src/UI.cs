@@ -100,4 +100,43 @@ namespace Ideal.Controle.Utilidades
             ForeColor = Color.FromArgb(255, 255, 255);
         }
     }
+
+    public class Rotulo : Label
+    {
+        public Rotulo()
+        {
+            Font = new Font("Tahoma", 8F);
+            ForeColor = Color.FromArgb(255, 255, 255);
+        }
+    }
+
+    public class Grade : DataGridView
+    {
+        public Grade()
+        {
+            Font = new Font("Tahoma", 8F);
+            BackgroundColor = Color.FromArgb(30, 30, 30);
+            ForeColor = Color.FromArgb(255, 255, 255);
+        }
+    }
+
+    public class Imagem : PictureBox
+    {
+        public Imagem()
+        {
+            BackColor = Color.FromArgb(30, 30, 30);
+        }
+    }
+}
+
+namespace Ideal.Controle.Utilidades.Controles
+{
+    public class Grupo : GroupBox
+    {
+        public Grupo()
+        {
+            Font = new Font("Tahoma", 8F);
+            ForeColor = Color.FromArgb(255, 255, 255);
+        }
+    }
 }
