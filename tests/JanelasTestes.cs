@@ -89,5 +89,133 @@ namespace IdealControle.Testes
                 pontos.Close();
             }
         }
+
+        private static Tuple<int, int, int> atividadeBase(string prefixo)
+        {
+            var usuario = usuarioCriar(prefixo);
+            new Projetos().Salvar(null, prefixo + "P", "", true);
+            var projeto = new Projetos().Listar().AsEnumerable().Single(l => (string)l["nmProjeto"] == prefixo + "P").Field<int>("idProjeto");
+            new Parceiros().Salvar(null, prefixo + "C", "", "", "", true, false, "", "", "", "", "", "", "", "", null, null, null, null, "");
+            var parceiro = new Parceiros().Listar().AsEnumerable().Single(l => (string)l["nmParceiro"] == prefixo + "C").Field<int>("idParceiro");
+            return Tuple.Create(usuario, projeto, parceiro);
+        }
+
+        [Fact]
+        public void Atividades_FiltrosPreenchidosNaAberturaEFiltrados()
+        {
+            var prefixo = "filtro" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var (usuario, projeto, parceiro) = atividadeBase(prefixo);
+            var aberta = new Atividades().Salvar(null, usuario, usuario, projeto, "EXE", prefixo + " aberta", "", "", DateTime.Now, null, null, null, null, null, null, parceiro, null, usuario, "", "").Item1;
+            var baixada = new Atividades().Salvar(null, usuario, usuario, projeto, "BAI", prefixo + " baixada", "", "", DateTime.Now, null, null, null, null, null, null, parceiro, null, usuario, "", "").Item1;
+            using (var atividades = new frmAtividades())
+            {
+                atividades.Sistema.UsuarioId = usuario;
+                atividades.Show(null, usuario);
+                var grade = controle<DataGridView>(atividades, "grdAtividades");
+                Func<int[]> ids = () => grade.Rows.Cast<DataGridViewRow>().Select(l => (int)l.Cells["colidAtividade"].Value).OrderBy(i => i).ToArray();
+                Assert.Equal(new[] { "Responsável", "Criador", "Todas" }, controle<ComboBox>(atividades, "cboTipo").Items.Cast<string>());
+                Assert.Equal(DBNull.Value, ((DataRowView)controle<ComboBox>(atividades, "cboidProjeto").Items[0])["idProjeto"]);
+                Assert.Equal(new[] { aberta }, ids());
+
+                controle<ComboBox>(atividades, "cboSituacao").SelectedValue = 0;
+                controle<Button>(atividades, "btnFiltrar").PerformClick();
+                Assert.Equal(new[] { aberta, baixada }, ids());
+
+                controle<TextBox>(atividades, "txtBusca").Text = "baixada";
+                controle<ComboBox>(atividades, "cboidProjeto").SelectedValue = projeto;
+                controle<Button>(atividades, "btnFiltrar").PerformClick();
+                Assert.Equal(new[] { baixada }, ids());
+                atividades.Close();
+            }
+        }
+
+        [Fact]
+        public void Atividade_SalvaEditadaComAnexo()
+        {
+            var prefixo = "editor" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var (usuario, projeto, parceiro) = atividadeBase(prefixo);
+            using (var atividades = new frmAtividades())
+            {
+                atividades.Sistema.UsuarioId = usuario;
+                atividades.Show(null, usuario);
+                atividades.AtividadeIncluir();
+                var editor = (frmAtividade)atividades.OwnedForms.Single();
+                Assert.Equal("O título da atividade é obrigatório!", editor.ValidacaoMensagemObter());
+                controle<TextBox>(editor, "txtnmAtividade").Text = prefixo + " nova";
+                Assert.Equal("O projeto da atividade é obrigatório!", editor.ValidacaoMensagemObter());
+                controle<ComboBox>(editor, "cboidProjeto").SelectedValue = projeto;
+                controle<ComboBox>(editor, "cboidParceiro").SelectedValue = parceiro;
+                controle<TextBox>(editor, "txtdeAtividade").Text = "Não imprime";
+                controle<Button>(editor, "btnSalvar").PerformClick();
+
+                var id = int.Parse(controle<TextBox>(editor, "txtidAtividade").Text);
+                var grade = controle<DataGridView>(atividades, "grdAtividades");
+                Assert.Contains(grade.Rows.Cast<DataGridViewRow>(), l => (int)l.Cells["colidAtividade"].Value == id);
+                Assert.Equal(usuario, new Atividades().Obter(id)["idUsuarioExecucao"]);
+
+                controle<TextBox>(editor, "txtInteracao").Text = "Já imprime";
+                controle<Button>(editor, "btnSalvar").PerformClick();
+                var descricao = (string)new Atividades().Obter(id)["deAtividade"];
+                Assert.Contains("): Não imprime" + Environment.NewLine + Environment.NewLine + "(", descricao);
+                Assert.EndsWith("): Já imprime", descricao);
+                Assert.Equal(descricao, controle<TextBox>(editor, "txtdeAtividade").Text);
+                Assert.Equal("", controle<TextBox>(editor, "txtInteracao").Text);
+
+                var arquivo = System.IO.Path.Combine(System.IO.Path.GetTempPath(), prefixo + ".txt");
+                System.IO.File.WriteAllText(arquivo, "conteúdo");
+                editor.AnexoAdicionar(arquivo);
+                var anexos = controle<ListBox>(editor, "lstAnexos");
+                Assert.Equal(new[] { prefixo + ".txt" }, anexos.Items.Cast<string>());
+                Assert.Equal("conteúdo", System.IO.File.ReadAllText(editor.AnexoGravar(prefixo + ".txt")));
+                anexos.SelectedIndex = 0;
+                controle<Button>(editor, "btnAnexoRemover").PerformClick();
+                Assert.Empty(anexos.Items);
+                editor.Close();
+                atividades.Close();
+            }
+        }
+
+        [Fact]
+        public void Atividades_ImpressoesAbremORelatorio()
+        {
+            var prefixo = "impressao" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var (usuario, projeto, parceiro) = atividadeBase(prefixo);
+            new Atividades().Salvar(null, usuario, usuario, projeto, "EXE", prefixo, "", "", DateTime.Now, null, null, null, 3m, null, null, parceiro, null, usuario, "", "");
+            using (var atividades = new frmAtividades())
+            {
+                atividades.Sistema.UsuarioId = usuario;
+                atividades.Show(null, usuario);
+                var menu = (ContextMenuStrip)typeof(frmAtividades).GetField("mnuImpressao", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(atividades);
+                foreach (var (item, titulo) in new[] { ("mnuImpressaoListagem", "Atividades"), ("mnuImpressaoAtendimento", "Atendimento"),
+                    ("mnuImpressaoLevantamento", "Levantamento"), ("mnuImpressaoListagemEnvio", "Atividades para envio") })
+                {
+                    menu.Items[item].PerformClick();
+                    using (var relatorio = Application.OpenForms.OfType<Ideal.NET.Relatorio.frmRelatorio>().Last())
+                    {
+                        Assert.EndsWith(" - " + titulo, relatorio.Text);
+                        Assert.Single(((DataTable)relatorio.rpvRelatorio.LocalReport.DataSources.Single().Value).Rows);
+                        relatorio.Close();
+                    }
+                }
+                atividades.Close();
+            }
+        }
+
+        [Fact]
+        public void Atividade_AvisoPorEMailChegaAoReceptorLocal()
+        {
+            var prefixo = "aviso" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var (usuario, projeto, parceiro) = atividadeBase(prefixo);
+            var nome = (string)new Usuarios().Obter(usuario)["nmUsuario"];
+            new Usuarios().Salvar(usuario, nome, nome + "@exemplo.example", false, false, false, true, null, null, "", "", false, "", null, null);
+            using (var receptor = new ReceptorSMTP(2526))
+            {
+                var salvo = new Atividades().Salvar(null, usuario, usuario, projeto, null, prefixo, "Texto", "", DateTime.Now, null, null, null, null, null, null, parceiro, null, usuario, "", "");
+                Assert.Null(salvo.Item2);
+                Assert.True(receptor.Mensagem.Wait(TimeSpan.FromSeconds(20)));
+                Assert.Contains("RCPT TO:<" + nome + "@exemplo.example>", receptor.Mensagem.Result);
+                Assert.Contains("CHAMADO " + salvo.Item1 + " REGISTRADO", receptor.Mensagem.Result);
+            }
+        }
     }
 }

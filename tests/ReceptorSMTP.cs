@@ -12,12 +12,13 @@ namespace IdealControle.Testes
     /// </summary>
     internal sealed class ReceptorSMTP : IDisposable
     {
-        private readonly TcpListener _ouvinte = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener _ouvinte;
         public Task<string> Mensagem { get; }
         public int Porta => ((IPEndPoint)_ouvinte.LocalEndpoint).Port;
 
-        public ReceptorSMTP()
+        public ReceptorSMTP(int Porta = 0)
         {
+            _ouvinte = new TcpListener(IPAddress.Loopback, Porta);
             _ouvinte.Start();
             Mensagem = Task.Run(() => receber());
         }

@@ -25,6 +25,28 @@ namespace Ideal.Controle.Windows
         }
 
         /// <summary>
+        /// Preenche os filtros: o tipo (o que o usuário do processo executa, o que abriu, todas), a situação
+        /// (em aberto esconde as baixadas e canceladas), o projeto e o parceiro, com a primeira linha vazia para todos.
+        /// </summary>
+        private void frmAtividades_Load(object sender, EventArgs e)
+        {
+            cboTipo.Items.Clear();
+            cboTipo.Items.AddRange(new object[] { "Responsável", "Criador", "Todas" });
+            cboTipo.SelectedIndex = 0;
+            cboSituacao.DisplayMember = "Value";
+            cboSituacao.ValueMember = "Key";
+            cboSituacao.DataSource = new List<KeyValuePair<int, string>> { new KeyValuePair<int, string>(1, "Em aberto"), new KeyValuePair<int, string>(0, "Todas") };
+            cboidProjeto.DisplayMember = "nmProjeto";
+            cboidProjeto.ValueMember = "idProjeto";
+            cboidProjeto.DataSource = new Projetos().Listar(false, true);
+            cboidParceiro.DisplayMember = "nmParceiro";
+            cboidParceiro.ValueMember = "idParceiro";
+            cboidParceiro.DataSource = new Parceiros().Listar(false, true);
+            cboDataPor.SelectedIndex = 0;
+            GradeAtualizar();
+        }
+
+        /// <summary>
         /// Fazer a atualização da grade de atividades
         /// </summary>
         public void GradeAtualizar()

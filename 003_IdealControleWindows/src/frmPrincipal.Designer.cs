@@ -8,6 +8,7 @@ namespace Ideal.Controle.Windows
         private System.Windows.Forms.Panel pnlContatos;
         private Ideal.Controle.Utilidades.Rotulo lblContatos;
         private Ideal.Controle.Utilidades.Grade grdContatos;
+        private Ideal.Controle.Utilidades.Botao btnAtividades;
         private Ideal.Controle.Utilidades.Botao btnProjetos;
         private Ideal.Controle.Utilidades.Botao btnPontos;
         private System.Windows.Forms.Timer tmrAtualizacao;
@@ -42,6 +43,7 @@ namespace Ideal.Controle.Windows
             this.colnmUsuario = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.coldeSituacao = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colidUsuario = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btnAtividades = new Ideal.Controle.Utilidades.Botao();
             this.btnProjetos = new Ideal.Controle.Utilidades.Botao();
             this.btnPontos = new Ideal.Controle.Utilidades.Botao();
             this.tmrAtualizacao = new System.Windows.Forms.Timer(this.components);
@@ -172,6 +174,16 @@ namespace Ideal.Controle.Windows
             this.colidUsuario.ReadOnly = true;
             this.colidUsuario.Visible = false;
             // 
+            // btnAtividades
+            // 
+            this.btnAtividades.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnAtividades.Location = new System.Drawing.Point(4, 458);
+            this.btnAtividades.Name = "btnAtividades";
+            this.btnAtividades.Size = new System.Drawing.Size(90, 26);
+            this.btnAtividades.TabIndex = 2;
+            this.btnAtividades.Text = "&Atividades";
+            this.btnAtividades.Click += new System.EventHandler(this.btnAtividades_Click);
+            // 
             // btnProjetos
             // 
             this.btnProjetos.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
@@ -204,6 +216,7 @@ namespace Ideal.Controle.Windows
             this.ClientSize = new System.Drawing.Size(384, 490);
             this.Controls.Add(this.btnPontos);
             this.Controls.Add(this.btnProjetos);
+            this.Controls.Add(this.btnAtividades);
             this.Controls.Add(this.pnlContatos);
             this.Controls.Add(this.pnlUsuario);
             this.MinimumSize = new System.Drawing.Size(400, 400);

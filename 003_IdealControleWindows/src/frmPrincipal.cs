@@ -90,6 +90,11 @@ namespace Ideal.Controle.Windows
             }
         }
 
+        private void btnAtividades_Click(object sender, EventArgs e)
+        {
+            new frmAtividades().Show(this, Sistema.UsuarioId);
+        }
+
         private void btnProjetos_Click(object sender, EventArgs e)
         {
             new frmProjetos().Show(this, Sistema.UsuarioId);
