@@ -217,5 +217,102 @@ namespace IdealControle.Testes
                 Assert.Contains("CHAMADO " + salvo.Item1 + " REGISTRADO", receptor.Mensagem.Result);
             }
         }
+
+        private static frmParceiros parceirosAbrir()
+        {
+            var parceiros = new frmParceiros();
+            parceiros.Sistema.UsuarioId = 1;
+            parceiros.Show(null, 1, new System.Collections.Generic.Dictionary<string, object> { { "LicencaLiberacaoNecessaria", null } });
+            return parceiros;
+        }
+
+        [Fact]
+        public void Parceiros_FiltrosDaTela()
+        {
+            var prefixo = "tela" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var hoje = Sistema.ServidorDataHora().Date;
+            new Parceiros().Salvar(null, prefixo + "A", "", "", "", true, false, "", "", "", "", "", "", "", "", hoje.AddDays(-1), hoje.AddDays(90), null, hoje.AddDays(-2), "");
+            new Parceiros().Salvar(null, prefixo + "B", "", "", "", true, false, "", "", "", "", "", "", "", "", hoje.AddDays(-40), hoje.AddDays(3), null, hoje, "");
+            new Parceiros().Salvar(null, prefixo + "C", "", "", "", false, false, "", "", "", "", "", "", "", "", null, null, null, null, "");
+            using (var parceiros = parceirosAbrir())
+            {
+                var grade = controle<DataGridView>(parceiros, "grdParceiros");
+                Func<string> nomes = () => string.Concat(grade.Rows.Cast<DataGridViewRow>().Select(l => (string)l.Cells["colnmParceiro"].Value)
+                    .Where(n => n.StartsWith(prefixo)).Select(n => n.Substring(prefixo.Length)));
+                Assert.Equal("AB", nomes());
+                Assert.True(controle<Button>(parceiros, "btnEMail").Visible);
+                controle<CheckBox>(parceiros, "chkInativosOcultar").Checked = false;
+                Assert.Equal("ABC", nomes());
+                var liberacao = controle<CheckBox>(parceiros, "chkbtLicencaLiberacaoNecessaria");
+                liberacao.CheckState = CheckState.Checked;
+                Assert.Equal("B", nomes());
+                liberacao.CheckState = CheckState.Unchecked;
+                Assert.Equal("AC", nomes());
+                liberacao.CheckState = CheckState.Indeterminate;
+                controle<CheckBox>(parceiros, "chkInativosOcultar").Checked = true;
+                Assert.Equal("AB", nomes());
+                controle<CheckBox>(parceiros, "chkbtLicencaExpiracaoProxima").CheckState = CheckState.Checked;
+                Assert.Equal("B", nomes());
+                parceiros.Close();
+            }
+        }
+
+        [Fact]
+        public void Parceiros_SalvoComSuasDatas()
+        {
+            var nome = "datas" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var expiracao = new DateTime(2031, 7, 15, 14, 30, 0);
+            using (var parceiros = parceirosAbrir())
+            {
+                controle<TextBox>(parceiros, "txtnmParceiro").Text = nome;
+                controle<TextBox>(parceiros, "txtdeEMail").Text = "contato@parceiro.example";
+                controle<CaixaDataHora>(parceiros, "dtpdtLicencaExpiracao").ValorDefinir(expiracao);
+                controle<CaixaDataHora>(parceiros, "dtpdtPagamentoUltimo").ValorDefinir(expiracao.AddMonths(-1));
+                controle<Button>(parceiros, "btnSalvar").PerformClick();
+                var grade = controle<DataGridView>(parceiros, "grdParceiros");
+                Assert.Contains(grade.Rows.Cast<DataGridViewRow>(), l => (string)l.Cells["colnmParceiro"].Value == nome);
+                Assert.Equal("", controle<TextBox>(parceiros, "txtnmParceiro").Text);
+                parceiros.Close();
+            }
+            var salvo = new Parceiros().Listar().AsEnumerable().Single(l => (string)l["nmParceiro"] == nome);
+            Assert.Equal(expiracao, salvo["dtLicencaExpiracao"]);
+            Assert.Equal(expiracao.AddMonths(-1), salvo["dtPagamentoUltimo"]);
+            Assert.Equal(DBNull.Value, salvo["dtLicencaLiberacao"]);
+            Assert.Equal("contato@parceiro.example", salvo["deEMail"]);
+        }
+
+        [Fact]
+        public void Licenca_ExpiracaoSugeridaEControles()
+        {
+            Assert.Equal(new DateTime(2026, 2, 28), frmLicenca.ExpiracaoSugerir(new DateTime(2026, 1, 31, 10, 0, 0)));
+            using (var licenca = new frmLicenca())
+            {
+                licenca.Show(null, 1, new System.Collections.Generic.Dictionary<string, object> { { "GarvetraConexaoRemota", "bancoCliente;x" } });
+                Assert.Equal(frmLicenca.ExpiracaoSugerir(Sistema.ServidorDataHora()), ((DateTimePicker)licenca.Controls["dtpdtLimite"]).Value.Date);
+                Assert.IsAssignableFrom<TextBox>(licenca.Controls["txtnuVersao"]);
+                Assert.Equal("bancoCliente;x", controle<TextBox>(licenca, "txtdeGarvetraConexaoRemota").Text);
+                licenca.Close();
+            }
+        }
+
+        [Fact]
+        public void EMail_MensagemAosParceirosChegaAoReceptorLocal()
+        {
+            using (var email = new frmEMail())
+            using (var receptor = new ReceptorSMTP(2526))
+            {
+                email.Show(null, 1, new System.Collections.Generic.Dictionary<string, object> { { "para", new System.Collections.Generic.List<string> { "a@parceiro.example; b@parceiro.example", "a@parceiro.example" } } });
+                Assert.Equal("a@parceiro.example; b@parceiro.example", controle<TextBox>(email, "txtPara").Text);
+                controle<TextBox>(email, "txtAssunto").Text = "Nova versao";
+                controle<TextBox>(email, "txtCorpo").Text = "Já está disponível.";
+                email.EMailEnviar();
+                Assert.True(receptor.Mensagem.Wait(TimeSpan.FromSeconds(20)));
+                var mensagem = receptor.Mensagem.Result;
+                Assert.Contains("RCPT TO:<a@parceiro.example>", mensagem);
+                Assert.Contains("RCPT TO:<b@parceiro.example>", mensagem);
+                Assert.Contains("Subject: Nova versao", mensagem);
+                email.Close();
+            }
+        }
     }
 }

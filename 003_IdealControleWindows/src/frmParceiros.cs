@@ -44,9 +44,8 @@ namespace Ideal.Controle.Windows
 
             grdParceiros.DataSource = new Negocio.Parceiros().Listar(
                 chkInativosOcultar.Checked
-                , retornarLicenca: false
-                , licencaLiberacaoNecessaria: chkbtLicencaLiberacaoNecessaria.ValorObter()
-                , licencaExpiracaoProxima: chkbtLicencaExpiracaoProxima.ValorObter()
+                , LiberacaoNecessaria: chkbtLicencaLiberacaoNecessaria.ValorObter()
+                , ExpiracaoProxima: chkbtLicencaExpiracaoProxima.ValorObter()
                 );
         }
 
@@ -92,10 +91,10 @@ namespace Ideal.Controle.Windows
                     , txtdeConexaoRemotaSenha.Text
                     , txtdeConexaoRemotaChave.Text
                     , txtdeConexaoRemotaObservacao.Text
-                    , dtpdtLicencaLiberacao.ValorObter(apenasData: false)
-                    , dtpdtLicencaExpiracao.ValorObter(apenasData: false)
-                    , dtpdtAbertoPrimeiro.ValorObter(apenasData: false)
-                    , dtpdtPagamentoUltimo.ValorObter(apenasData: false)
+                    , dtpdtLicencaLiberacao.ValorObter(TruncarHoraNao: true)
+                    , dtpdtLicencaExpiracao.ValorObter(TruncarHoraNao: true)
+                    , dtpdtAbertoPrimeiro.ValorObter(TruncarHoraNao: true)
+                    , dtpdtPagamentoUltimo.ValorObter(TruncarHoraNao: true)
                     , txtnuVersao.Text
                     );
 
@@ -310,7 +309,7 @@ from	CG_LIB
                     int num = (int)dt.Rows[0]["LIB2"];
                     DateTime dataAtual = InteiroParaData(num).Date;
 
-                    DateTime? dtpdtPagamentoUltimoValor = dtpdtPagamentoUltimo.ValorObter(apenasData: true);
+                    DateTime? dtpdtPagamentoUltimoValor = dtpdtPagamentoUltimo.ValorObter(TruncarHoraNao: false);
                     string dataRecomendada = "";
                     DateTime? dataExpiracao = null;
                     if (dtpdtPagamentoUltimoValor != null)

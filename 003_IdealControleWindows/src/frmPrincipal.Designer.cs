@@ -10,6 +10,7 @@ namespace Ideal.Controle.Windows
         private Ideal.Controle.Utilidades.Grade grdContatos;
         private Ideal.Controle.Utilidades.Botao btnAtividades;
         private Ideal.Controle.Utilidades.Botao btnProjetos;
+        private Ideal.Controle.Utilidades.Botao btnParceiros;
         private Ideal.Controle.Utilidades.Botao btnPontos;
         private System.Windows.Forms.Timer tmrAtualizacao;
         private System.Windows.Forms.DataGridViewImageColumn colimgSituacao;
@@ -45,6 +46,7 @@ namespace Ideal.Controle.Windows
             this.colidUsuario = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.btnAtividades = new Ideal.Controle.Utilidades.Botao();
             this.btnProjetos = new Ideal.Controle.Utilidades.Botao();
+            this.btnParceiros = new Ideal.Controle.Utilidades.Botao();
             this.btnPontos = new Ideal.Controle.Utilidades.Botao();
             this.tmrAtualizacao = new System.Windows.Forms.Timer(this.components);
             this.pnlUsuario.SuspendLayout();
@@ -191,8 +193,18 @@ namespace Ideal.Controle.Windows
             this.btnProjetos.Name = "btnProjetos";
             this.btnProjetos.Size = new System.Drawing.Size(90, 26);
             this.btnProjetos.TabIndex = 3;
-            this.btnProjetos.Text = "P&rojetos";
+            this.btnProjetos.Text = "Pro&jetos";
             this.btnProjetos.Click += new System.EventHandler(this.btnProjetos_Click);
+            // 
+            // btnParceiros
+            // 
+            this.btnParceiros.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.btnParceiros.Location = new System.Drawing.Point(192, 458);
+            this.btnParceiros.Name = "btnParceiros";
+            this.btnParceiros.Size = new System.Drawing.Size(90, 26);
+            this.btnParceiros.TabIndex = 4;
+            this.btnParceiros.Text = "Pa&rceiros";
+            this.btnParceiros.Click += new System.EventHandler(this.btnParceiros_Click);
             // 
             // btnPontos
             // 
@@ -215,6 +227,7 @@ namespace Ideal.Controle.Windows
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.ClientSize = new System.Drawing.Size(384, 490);
             this.Controls.Add(this.btnPontos);
+            this.Controls.Add(this.btnParceiros);
             this.Controls.Add(this.btnProjetos);
             this.Controls.Add(this.btnAtividades);
             this.Controls.Add(this.pnlContatos);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -98,6 +99,11 @@ namespace Ideal.Controle.Windows
         private void btnProjetos_Click(object sender, EventArgs e)
         {
             new frmProjetos().Show(this, Sistema.UsuarioId);
+        }
+
+        private void btnParceiros_Click(object sender, EventArgs e)
+        {
+            new frmParceiros().Show(this, Sistema.UsuarioId, new Dictionary<string, object> { { "LicencaLiberacaoNecessaria", null } });
         }
 
         private void btnPontos_Click(object sender, EventArgs e)
