@@ -314,5 +314,61 @@ namespace IdealControle.Testes
                 email.Close();
             }
         }
+
+        private static frmMensagem mensagensAbrir(int Usuario, int Contato)
+        {
+            var mensagens = new frmMensagem();
+            mensagens.Sistema.UsuarioId = Usuario;
+            mensagens.Show(null, Contato);
+            return mensagens;
+        }
+
+        [Fact]
+        public void Mensagem_TextoEnviadoApareceNaJanelaDoOutro()
+        {
+            var ana = usuarioCriar("ana");
+            var bia = usuarioCriar("bia");
+            using (var janelaAna = mensagensAbrir(ana, bia))
+            {
+                Assert.StartsWith("Mensagem: bia", janelaAna.Text);
+                controle<TextBox>(janelaAna, "txtMensagem").Text = "   ";
+                controle<Button>(janelaAna, "btnEnviar").PerformClick();
+                controle<TextBox>(janelaAna, "txtMensagem").Text = "Bom dia, Bia";
+                controle<Button>(janelaAna, "btnEnviar").PerformClick();
+                Assert.Equal("", controle<TextBox>(janelaAna, "txtMensagem").Text);
+                janelaAna.Close();
+            }
+            using (var janelaBia = mensagensAbrir(bia, ana))
+            {
+                var grade = controle<DataGridView>(janelaBia, "grdMensagens");
+                Assert.Equal(new[] { "Bom dia, Bia" }, grade.Rows.Cast<DataGridViewRow>().Select(l => (string)l.Cells["coldeMensagem"].Value));
+                Assert.Equal((string)new Usuarios().Obter(ana)["nmUsuario"], grade.Rows[0].Cells["colnmUsuario"].Value);
+                janelaBia.Close();
+            }
+        }
+
+        [Fact]
+        public void Mensagem_ImagemMostraAPrevia()
+        {
+            var ana = usuarioCriar("ana");
+            var bia = usuarioCriar("bia");
+            using (var janelaAna = mensagensAbrir(ana, bia))
+            using (var imagem = new System.Drawing.Bitmap(30, 20))
+            {
+                typeof(frmMensagem).GetMethod("imagensEnviar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(janelaAna, new object[] { new System.Drawing.Image[] { imagem } });
+                janelaAna.Close();
+            }
+            using (var janelaBia = mensagensAbrir(bia, ana))
+            {
+                var linha = controle<DataGridView>(janelaBia, "grdMensagens").Rows[0];
+                Assert.Equal("(Imagem)", linha.Cells["coldeMensagem"].Value);
+                Assert.Equal(new System.Drawing.Size(30, 20), Atualizacao.Desenho.BytesParaImagem((byte[])linha.Cells["colPreview"].Value).Size);
+                Assert.IsAssignableFrom<System.Drawing.Image>(linha.Cells["colPreview"].FormattedValue);
+                Assert.Equal("(Imagem)", linha.Cells["coldeMensagem"].FormattedValue);
+                Assert.Equal(LinkBehavior.AlwaysUnderline, ((DataGridViewLinkCell)linha.Cells["coldeMensagem"]).LinkBehavior);
+                janelaBia.Close();
+            }
+        }
     }
 }

@@ -195,7 +195,7 @@ namespace Ideal.Controle.Windows
 			var item = grdMensagens.Rows[LinhaIndice].DataBoundItem;
 			var itemType = item.GetType();
 
-			PropertyInfo propId = itemType.GetProperty("Audio");
+			PropertyInfo propId = itemType.GetProperty("deMensagemAudioBytes");
 			byte[] valor = (byte[])propId.GetValue(item);
 
 			return valor;
@@ -783,7 +783,7 @@ namespace Ideal.Controle.Windows
 			// colPreview
 			// 
 			this.colPreview.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.ColumnHeader;
-			this.colPreview.DataPropertyName = "Preview";
+			this.colPreview.DataPropertyName = "deMensagemImagemBytes";
 			dataGridViewCellStyle5.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 			this.colPreview.DefaultCellStyle = dataGridViewCellStyle5;
 			this.colPreview.HeaderText = "   ";
