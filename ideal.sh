@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # iControle: ./ideal.sh test installs what is missing, starts MariaDB, builds the solution and runs
 # all tests against a database of their own, made afresh; ./ideal.sh start does the same setup,
-# creates the program's database when it is missing, builds and runs the program on $DISPLAY.
+# creates the program's database when it is missing, builds and runs the program on $DISPLAY;
+# ./ideal.sh exemplo runs the library example against that same database.
 set -euo pipefail
 cd "$(dirname "$0")"
 sudo=""
@@ -62,8 +63,15 @@ case "${1:-}" in
         dotnet build 003_IdealControleWindows/IdealControle.csproj
         MONO_IOMAP=all mono 003_IdealControleWindows/bin/Debug/net48/IdealControle.exe
         ;;
+    exemplo)
+        instalar
+        banco_iniciar
+        [ -n "$($sudo mariadb -uroot -N -e "show databases like 'icontrole'")" ] || banco_criar icontrole
+        dotnet build exemplo/Exemplo.csproj
+        xvfb-run -a mono exemplo/bin/Debug/net48/Exemplo.exe
+        ;;
     *)
-        echo "uso: $0 test|start" >&2
+        echo "uso: $0 test|start|exemplo" >&2
         exit 2
         ;;
 esac
