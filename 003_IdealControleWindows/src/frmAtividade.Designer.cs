@@ -536,7 +536,7 @@ namespace Ideal.Controle.Windows
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "frmAtividade";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Atividade";
             this.Load += new System.EventHandler(this.frmAtividade_Load);
             this.ResumeLayout(false);
