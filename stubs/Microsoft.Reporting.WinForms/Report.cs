@@ -75,19 +75,20 @@ namespace Microsoft.Reporting.WinForms
 
         public void LoadReportDefinition(Stream report)
         {
-            using (var memoria = new MemoryStream())
-            {
-                report.CopyTo(memoria);
-                _definicao = memoria.ToArray();
-            }
+            _definicao = bytesLer(report);
         }
 
         public void LoadSubreportDefinition(string reportName, Stream report)
         {
+            _subDefinicoes[reportName] = bytesLer(report);
+        }
+
+        private static byte[] bytesLer(Stream fluxo)
+        {
             using (var memoria = new MemoryStream())
             {
-                report.CopyTo(memoria);
-                _subDefinicoes[reportName] = memoria.ToArray();
+                fluxo.CopyTo(memoria);
+                return memoria.ToArray();
             }
         }
 
