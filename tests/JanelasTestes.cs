@@ -357,6 +357,8 @@ namespace IdealControle.Testes
             {
                 typeof(frmMensagem).GetMethod("imagensEnviar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(janelaAna, new object[] { new System.Drawing.Image[] { imagem } });
+                typeof(frmMensagem).GetMethod("mnuTelaEnviar_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(janelaAna, new object[] { null, EventArgs.Empty });
                 janelaAna.Close();
             }
             using (var janelaBia = mensagensAbrir(bia, ana))
@@ -367,6 +369,8 @@ namespace IdealControle.Testes
                 Assert.IsAssignableFrom<System.Drawing.Image>(linha.Cells["colPreview"].FormattedValue);
                 Assert.Equal("(Imagem)", linha.Cells["coldeMensagem"].FormattedValue);
                 Assert.Equal(LinkBehavior.AlwaysUnderline, ((DataGridViewLinkCell)linha.Cells["coldeMensagem"]).LinkBehavior);
+                var tela = controle<DataGridView>(janelaBia, "grdMensagens").Rows[1];
+                Assert.Equal(Screen.PrimaryScreen.Bounds.Size, Atualizacao.Desenho.BytesParaImagem((byte[])tela.Cells["colPreview"].Value).Size);
                 janelaBia.Close();
             }
         }

@@ -89,10 +89,13 @@ namespace Atualizacao
             SystemSounds.Asterisk.Play();
         }
 
+        /// <summary>
+        /// A imagem da tela principal, sem o ponteiro do mouse.
+        /// </summary>
         public static Image TelaObter()
         {
             Image imagem = null;
-            Desenho.TelaCapturar(ref imagem);
+            Desenho.TelaCapturar(ref imagem, false);
             return imagem;
         }
 
