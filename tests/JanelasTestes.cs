@@ -19,13 +19,6 @@ namespace IdealControle.Testes
             return (T)Janela.Controls.Find(Nome, true).Single();
         }
 
-        private static int usuarioCriar(string prefixo)
-        {
-            var nome = prefixo + Guid.NewGuid().ToString("N").Substring(0, 8);
-            new Usuarios().Salvar(null, nome, "", false, false, false, false, null, null, "", "segredo", false, "", null, null);
-            return (int)new Usuarios().Obter(nome, "segredo", "teste")["idUsuario"];
-        }
-
         [Fact]
         public void Entrar_AbreAPrincipalApenasComASenhaCerta()
         {
@@ -40,7 +33,7 @@ namespace IdealControle.Testes
         [Fact]
         public void Principal_ListaOsContatos()
         {
-            var contato = usuarioCriar("contato");
+            var contato = NegocioTestes.usuarioCriar("contato");
             using (var principal = Program.Entrar("admin", "admin"))
             {
                 principal.Show();
@@ -72,7 +65,7 @@ namespace IdealControle.Testes
         [Fact]
         public void Pontos_ListaOMesEmPares()
         {
-            var usuario = usuarioCriar("pontos");
+            var usuario = NegocioTestes.usuarioCriar("pontos");
             var hoje = Sistema.ServidorDataHora().Date;
             new Pontos().Salvar(null, usuario, hoje.AddHours(8), 1, false, null, false, null);
             new Pontos().Salvar(null, usuario, hoje.AddHours(12), 1, false, null, false, null);
@@ -92,12 +85,7 @@ namespace IdealControle.Testes
 
         private static Tuple<int, int, int> atividadeBase(string prefixo)
         {
-            var usuario = usuarioCriar(prefixo);
-            new Projetos().Salvar(null, prefixo + "P", "", true);
-            var projeto = new Projetos().Listar().AsEnumerable().Single(l => (string)l["nmProjeto"] == prefixo + "P").Field<int>("idProjeto");
-            new Parceiros().Salvar(null, prefixo + "C", "", "", "", true, false, "", "", "", "", "", "", "", "", null, null, null, null, "");
-            var parceiro = new Parceiros().Listar().AsEnumerable().Single(l => (string)l["nmParceiro"] == prefixo + "C").Field<int>("idParceiro");
-            return Tuple.Create(usuario, projeto, parceiro);
+            return Tuple.Create(NegocioTestes.usuarioCriar(prefixo), NegocioTestes.projetoCriar(prefixo + "P"), NegocioTestes.parceiroCriar(prefixo + "C"));
         }
 
         [Fact]
@@ -326,8 +314,8 @@ namespace IdealControle.Testes
         [Fact]
         public void Mensagem_TextoEnviadoApareceNaJanelaDoOutro()
         {
-            var ana = usuarioCriar("ana");
-            var bia = usuarioCriar("bia");
+            var ana = NegocioTestes.usuarioCriar("ana");
+            var bia = NegocioTestes.usuarioCriar("bia");
             using (var janelaAna = mensagensAbrir(ana, bia))
             {
                 Assert.StartsWith("Mensagem: bia", janelaAna.Text);
@@ -350,8 +338,8 @@ namespace IdealControle.Testes
         [Fact]
         public void Mensagem_ImagemMostraAPrevia()
         {
-            var ana = usuarioCriar("ana");
-            var bia = usuarioCriar("bia");
+            var ana = NegocioTestes.usuarioCriar("ana");
+            var bia = NegocioTestes.usuarioCriar("bia");
             using (var janelaAna = mensagensAbrir(ana, bia))
             using (var imagem = new System.Drawing.Bitmap(30, 20))
             {

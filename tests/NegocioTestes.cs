@@ -17,7 +17,7 @@ namespace IdealControle.Testes
     /// </summary>
     public class NegocioTestes
     {
-        private static int usuarioCriar(string prefixo, string senha = "segredo", int? idUsuarioPai = null)
+        internal static int usuarioCriar(string prefixo, string senha = "segredo", int? idUsuarioPai = null)
         {
             var nome = prefixo + Guid.NewGuid().ToString("N").Substring(0, 8);
             new Usuarios().Salvar(null, nome, nome + "@exemplo.example", false, false, false, false, null, idUsuarioPai, "Analista", senha, false, "1155550100",
@@ -25,13 +25,13 @@ namespace IdealControle.Testes
             return (int)new Usuarios().Obter(nome, senha, "teste")["idUsuario"];
         }
 
-        private static int projetoCriar(string nome)
+        internal static int projetoCriar(string nome)
         {
             new Projetos().Salvar(null, nome, "", true);
             return new Projetos().Listar().AsEnumerable().Single(l => (string)l["nmProjeto"] == nome).Field<int>("idProjeto");
         }
 
-        private static int parceiroCriar(string nome, DateTime? liberacao = null, DateTime? expiracao = null, DateTime? pagamento = null, bool ativo = true)
+        internal static int parceiroCriar(string nome, DateTime? liberacao = null, DateTime? expiracao = null, DateTime? pagamento = null, bool ativo = true)
         {
             new Parceiros().Salvar(null, nome, "123", "", "", ativo, false, "", "inove", "banco;x", "WTS", "u", "s", "c", "", liberacao, expiracao, null, pagamento, "1.0");
             return new Parceiros().Listar().AsEnumerable().Single(l => (string)l["nmParceiro"] == nome).Field<int>("idParceiro");
