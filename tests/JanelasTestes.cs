@@ -331,6 +331,8 @@ namespace IdealControle.Testes
                 var grade = controle<DataGridView>(janelaBia, "grdMensagens");
                 Assert.Equal(new[] { "Bom dia, Bia" }, grade.Rows.Cast<DataGridViewRow>().Select(l => (string)l.Cells["coldeMensagem"].Value));
                 Assert.Equal((string)new Usuarios().Obter(ana)["nmUsuario"], grade.Rows[0].Cells["colnmUsuario"].Value);
+                using (var pintura = new System.Drawing.Bitmap(grade.Width, grade.Height))
+                    grade.DrawToBitmap(pintura, new System.Drawing.Rectangle(System.Drawing.Point.Empty, grade.Size));
                 janelaBia.Close();
             }
         }

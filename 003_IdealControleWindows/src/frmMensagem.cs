@@ -257,6 +257,8 @@ namespace Ideal.Controle.Windows
 					celula.Style.Padding = new Padding(100, 0, 0, 0);
 				}
 			}
+			else if (grdMensagens.Columns[e.ColumnIndex].Name == colPreview.Name && e.Value == null)
+				e.Value = new Bitmap(1, 1);
 		}
 
 		private void grdMensagens_CellClick(object sender, DataGridViewCellEventArgs e)
