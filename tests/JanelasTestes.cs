@@ -270,6 +270,40 @@ namespace IdealControle.Testes
         }
 
         [Fact]
+        public void Parceiros_LicencaInoveSalvaAsDatas()
+        {
+            var nome = "inove" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new Parceiros().Salvar(null, nome, "", "", "", true, false, "", "inove", "padariasol_db", "", "", "", "", "", null, null, null, null, "");
+            using (var parceiros = parceirosAbrir())
+            using (var respostas = new Timer { Interval = 100 })
+            {
+                var grade = controle<DataGridView>(parceiros, "grdParceiros");
+                grade.CurrentCell = grade.Rows.Cast<DataGridViewRow>().Single(l => (string)l.Cells["colnmParceiro"].Value == nome).Cells["colnmParceiro"];
+                respostas.Tick += (s, e) =>
+                {
+                    foreach (var janela in Application.OpenForms.Cast<Form>().Where(j => j.Modal).ToList())
+                    {
+                        if (janela is frmLicenca)
+                        {
+                            controle<TextBox>(janela, "txtnuVersao").Text = "3.1";
+                            controle<Button>(janela, "btnOK").PerformClick();
+                        }
+                        else
+                            janela.Close();
+                    }
+                };
+                respostas.Start();
+                controle<Button>(parceiros, "btnLicenca").PerformClick();
+                parceiros.Close();
+            }
+            var salvo = new Parceiros().Listar().AsEnumerable().Single(l => (string)l["nmParceiro"] == nome);
+            var hoje = Sistema.ServidorDataHora().Date;
+            Assert.Equal(hoje, salvo["dtLicencaLiberacao"]);
+            Assert.Equal(frmLicenca.ExpiracaoSugerir(hoje), salvo["dtLicencaExpiracao"]);
+            Assert.Equal("3.1", salvo["nuVersao"]);
+        }
+
+        [Fact]
         public void Licenca_ExpiracaoSugeridaEControles()
         {
             Assert.Equal(new DateTime(2026, 2, 28), frmLicenca.ExpiracaoSugerir(new DateTime(2026, 1, 31, 10, 0, 0)));

@@ -29,6 +29,14 @@ namespace Ideal.Controle.Utilidades
             DateTime? retorno = Checked ? (DateTime?)(TruncarHoraNao ? Value : Value.Date) : null;
             return retorno;
         }
+
+        // Como no Windows: mudar o valor de uma caixa já criada a marca.
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            if (IsHandleCreated)
+                Checked = true;
+            base.OnValueChanged(eventargs);
+        }
     }
 
     public class Botao : Button
