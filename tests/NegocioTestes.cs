@@ -263,6 +263,7 @@ namespace IdealControle.Testes
             var dia = new DateTime(2030, 4, 1);
             foreach (var hora in new[] { 8, 12, 13, 18, 19 })
                 new Pontos().Salvar(null, usuario, dia.AddHours(hora), 1, false, null, false, null);
+            new Pontos().Salvar(null, usuario, dia.AddDays(1).AddHours(9), 1, false, null, false, null);
             new Pontos().Salvar(null, usuario, dia.AddDays(1).AddHours(9), 1, true, "Atestado", false, null);
             new Pontos().Salvar(null, usuario, dia.AddDays(1).AddHours(10), 1, false, null, true, "Consulta");
 
@@ -277,6 +278,7 @@ namespace IdealControle.Testes
             Assert.Equal("09:00", primeiro["dhTempo"]);
             Assert.Equal("00:00", primeiro["deDiferenca"]);
             Assert.Equal("Segunda", primeiro["deDia"]);
+            Assert.Equal(dia.AddDays(1).AddHours(9), lista.Rows[1]["dhEntrada1"]);
             Assert.True((bool)lista.Rows[1]["btAbono"]);
             Assert.Equal("Atestado", lista.Rows[1]["deAjuste"]);
             Assert.Equal("Consulta", lista.Rows[1]["deObservacao"]);

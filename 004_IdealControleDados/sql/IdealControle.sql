@@ -131,8 +131,7 @@ create table Ponto (
     btAbono boolean null,
     deAbono varchar(500) null,
     btObservacao boolean null,
-    deObservacao varchar(500) null,
-    unique (idUsuario, dhRegistro)
+    deObservacao varchar(500) null
 );
 
 create table Ambiente (
