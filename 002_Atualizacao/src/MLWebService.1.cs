@@ -14,18 +14,20 @@ namespace Atualizacao
         private static string shopeeRedirectUrl = "https://www.garvetra.com.br";
 
         /// <summary>
-        /// O que MLEntregaProcessar faz com a entrega: consulta a entrega, ou consulta, insere ou atualiza a sua nota fiscal.
+        /// O que MLEntregaProcessar faz com a entrega: consulta a entrega, ou consulta, insere ou atualiza a sua nota fiscal;
+        /// NFeSalvar consulta a nota e a atualiza pelo seu id, ou a insere.
         /// </summary>
         public enum MLEntregaAcao
         {
             EntregaConsultar,
             NFeConsultar,
             NFeInserir,
-            NFeAtualizar
+            NFeAtualizar,
+            NFeSalvar
         }
 
         /// <summary>
-        /// Informa o andamento de uma listagem de pedidos: (atual, total, quantidade na página).
+        /// Informa o andamento de uma listagem de pedidos: (obtidos até aqui, obtidos com esta página, total).
         /// </summary>
         public delegate void PedidosListagemAtualizacao(Tuple<int, int, int> Andamento);
         #endregion

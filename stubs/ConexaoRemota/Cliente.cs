@@ -1,7 +1,8 @@
 // Stand-in for ConexaoRemota.Negocio.Cliente, the maker's remote-connection service, which runs
 // tasks (such as SQL) on client machines and is not to be had here. It holds only the members that
-// AtualizacaoRemota.AtualizacaoR calls: SQLComandoFormatar does its real work; no remote machine
-// answers here, so TarefaUnitariaSincronaExecutar reports its start once and then refuses.
+// AtualizacaoRemota.AtualizacaoR and Ideal.Controle.Utilidades.Sistema.SQLRemotoExecutar call:
+// SQLComandoFormatar does its real work; no remote machine answers here, so
+// TarefaUnitariaSincronaExecutar reports its start once and then refuses.
 using System;
 using System.Collections.Generic;
 using System.Data;

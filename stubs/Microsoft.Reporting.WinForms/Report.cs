@@ -1,7 +1,8 @@
 // Stand-in for the report definition side of Microsoft.Reporting.WinForms, which no registry here
-// serves. A renderer is not rebuilt: the report keeps its layout (RDLC), the data sources and the
-// parameters it is given, reads the DataSet and ReportParameter names of the layout, and Render
-// returns the layout's bytes whatever the format. Only the members Ideal.NET.Relatorio calls.
+// serves. A renderer is not rebuilt: the report keeps its layout (RDLC) and the data sources it is
+// given, reads the DataSet and ReportParameter names of the layout, and Render returns the layout's
+// bytes whatever the format; sub-report layouts and parameter values are not kept, as nothing reads
+// them back. Only the members Ideal.NET.Relatorio calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,11 +27,7 @@ namespace Microsoft.Reporting.WinForms
     {
         public ReportParameter(string name, string value)
         {
-            Name = name;
-            Value = value;
         }
-        public string Name { get; }
-        public string Value { get; }
     }
 
     public class ReportParameterInfo
@@ -42,15 +39,12 @@ namespace Microsoft.Reporting.WinForms
     {
         public ReportDataSource(string name, DataTable dataSourceValue)
         {
-            Name = name;
             Value = dataSourceValue;
         }
         public ReportDataSource(string name, IEnumerable dataSourceValue)
         {
-            Name = name;
             Value = dataSourceValue;
         }
-        public string Name { get; }
         public object Value { get; }
     }
 
@@ -70,8 +64,6 @@ namespace Microsoft.Reporting.WinForms
     public abstract class Report
     {
         private byte[] _definicao;
-        private readonly Dictionary<string, byte[]> _subDefinicoes = new Dictionary<string, byte[]>();
-        private readonly Dictionary<string, ReportParameter> _parametros = new Dictionary<string, ReportParameter>();
 
         public void LoadReportDefinition(Stream report)
         {
@@ -80,7 +72,6 @@ namespace Microsoft.Reporting.WinForms
 
         public void LoadSubreportDefinition(string reportName, Stream report)
         {
-            _subDefinicoes[reportName] = bytesLer(report);
         }
 
         private static byte[] bytesLer(Stream fluxo)
@@ -122,7 +113,6 @@ namespace Microsoft.Reporting.WinForms
 
         public void SetParameters(ReportParameter parameter)
         {
-            _parametros[parameter.Name] = parameter;
         }
 
         public ReportPageSettings GetDefaultPageSettings()

@@ -12,8 +12,6 @@ namespace Microsoft.Reporting.WinForms
 {
     public enum ZoomMode
     {
-        Percent,
-        FullPage,
         PageWidth
     }
 
