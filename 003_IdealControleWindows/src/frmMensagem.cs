@@ -48,6 +48,7 @@ namespace Ideal.Controle.Windows
 		private string _usuarioProcesso = null;
 
 		private int _AudioUltimoTocado = -1;
+		private static readonly Image _previaVazia = new Bitmap(1, 1);
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -258,7 +259,7 @@ namespace Ideal.Controle.Windows
 				}
 			}
 			else if (grdMensagens.Columns[e.ColumnIndex].Name == colPreview.Name && e.Value == null)
-				e.Value = new Bitmap(1, 1);
+				e.Value = _previaVazia;
 		}
 
 		private void grdMensagens_CellClick(object sender, DataGridViewCellEventArgs e)
