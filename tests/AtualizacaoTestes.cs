@@ -41,6 +41,33 @@ namespace IdealControle.Testes
         }
 
         [Fact]
+        public void TemaEscuroDefinir_CabecalhosDasAbasSeguemAsPaginas()
+        {
+            Action esperar = () => { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); } };
+            using (var formulario = new Form())
+            {
+                var abas = new TabControl { Name = "tabAbas", Width = 300 };
+                abas.TabPages.Add("Primeira");
+                formulario.Controls.Add(abas);
+                Estilo.TemaEscuroDefinir(formulario);
+                var container = abas.Parent;
+                for (int i = 0; i < 8; i++) abas.TabPages.Add("Página longa " + i);
+                Assert.Contains(container.Controls.OfType<Button>(), botao => botao.Text == "+");
+
+                abas.TabPages.RemoveAt(0);
+                esperar();
+                var cabecalhos = container.Controls.OfType<Button>().Where(botao => botao.Tag is TabPage).ToList();
+                Assert.Equal(8, cabecalhos.Count);
+                Assert.All(cabecalhos, botao => Assert.Same(abas, ((TabPage)botao.Tag).Parent));
+
+                while (abas.TabPages.Count > 1) abas.TabPages.RemoveAt(1);
+                esperar();
+                container.Width = 250;
+                Assert.DoesNotContain(container.Controls.OfType<Button>(), botao => botao.Text == "+");
+            }
+        }
+
+        [Fact]
         public void Desenho_IdaEVoltaDeBytesBase64ETamanho()
         {
             using (var imagem = new Bitmap(400, 200))
@@ -81,6 +108,10 @@ namespace IdealControle.Testes
                 Assert.Contains("Subject: Atividade 12", mensagem);
             }
             Assert.Throws<Exception>(() => EMail.EMailEnviar("127.0.0.1", 1, false, "a@b.example", "", "t", "c", false, null, null, null, null));
+            var anexo = System.IO.Path.GetTempFileName();
+            Assert.ThrowsAny<Exception>(() => EMail.EMailEnviar("127.0.0.1", 1, false, "a@b.example", "", "t", "c", false, new[] { "c@d.example" }, null, null, new[] { anexo }));
+            System.IO.File.Open(anexo, System.IO.FileMode.Open, System.IO.FileAccess.ReadWrite, System.IO.FileShare.None).Dispose();
+            System.IO.File.Delete(anexo);
         }
 
         [Fact]

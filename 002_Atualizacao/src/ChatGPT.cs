@@ -52,12 +52,16 @@ namespace Atualizacao
 
             _Resposta = Resposta;
 
-            // Before the page is ready, the question waits for a NavigationCompleted event and is
-            // sent 1000 ms after it.
+            // Before the page is ready, the question waits for the next NavigationCompleted event,
+            // whose handler then removes itself, and is sent 1000 ms after it.
             if (_pronto)
                 perguntar(Pergunta);
             else
-                _navegador.NavigationCompleted += (a, b) => Util.AssincronoConclusaoExecutar(() => perguntar(Pergunta), 1000);
+            {
+                EventHandler<CoreWebView2NavigationCompletedEventArgs> aoConcluir = null;
+                aoConcluir = (a, b) => { _navegador.NavigationCompleted -= aoConcluir; Util.AssincronoConclusaoExecutar(() => perguntar(Pergunta), 1000); };
+                _navegador.NavigationCompleted += aoConcluir;
+            }
         }
 
         private string respostaLimparObter(string mensagem)
@@ -68,12 +72,13 @@ namespace Atualizacao
             return resposta;
         }
 
-        private void perguntar(string Pergunta)
+        private async void perguntar(string Pergunta)
         {
             if (String.IsNullOrWhiteSpace(Pergunta)) return;            
 
             // The question is JavaScript-string-encoded because it sits inside single quotes in
-            // the script. If no 'Novo chat' button is found, nothing is typed or sent.
+            // the script, and is set as plain text. If no 'Novo chat' button is found, nothing is
+            // typed or sent and no polling starts: the script's value is whether it was found.
             string jsCode = $@"
 novo = document.querySelector(""button[aria-label='Novo chat']"");
 
@@ -81,17 +86,17 @@ if (novo) {{
     novo.click();
 
     setTimeout(function() {{
-        document.querySelector('#prompt-textarea > p').innerHTML = '{HttpUtility.JavaScriptStringEncode(Pergunta)}';
+        document.querySelector('#prompt-textarea > p').textContent = '{HttpUtility.JavaScriptStringEncode(Pergunta)}';
 
         setTimeout(function() {{
             document.querySelector('[data-testid=""send-button""]').click();
         }}, 100);
     }}, 100);
 }}
+novo != null;
 ";
-            _navegador.ExecuteScriptAsync(jsCode);
-
-            timerIniciar();
+            if (await _navegador.ExecuteScriptAsync(jsCode) == "true")
+                timerIniciar();
         }
 
         private void timerIniciar()

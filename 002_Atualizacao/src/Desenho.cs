@@ -113,7 +113,6 @@ namespace Atualizacao
 						g.ReleaseHdc();
 
 						bool ret = false;
-						if (pci.hCursor != IntPtr.Zero) ret = User32.DeleteObject(pci.hCursor);
 						if (copyIcon != IntPtr.Zero) ret = User32.DestroyIcon(copyIcon);
 						if (iconInfo.hbmColor != IntPtr.Zero) ret = User32.DeleteObject(iconInfo.hbmColor);
 						if (iconInfo.hbmMask != IntPtr.Zero) ret = User32.DeleteObject(iconInfo.hbmMask);

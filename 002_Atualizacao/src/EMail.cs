@@ -48,7 +48,9 @@ namespace Atualizacao
 
         public static void EMailEnviar(string SMTPServidor, int? SMTPPorta, bool SMTPSSL, string Remetente, string Senha, string Titulo, string Corpo, bool HTMLFormato, string[] Destinatarios, string[] Copias, string[] CopiasOcultas, string[] Anexos)
 		{
-			MailMessage mail = new MailMessage();
+			using MailMessage mail = new MailMessage();
+			// Mono's MailMessage.Dispose leaves the attachments' files open, so they are disposed too.
+			using AttachmentCollection anexos = mail.Attachments;
 			mail.Subject = Titulo;
 			mail.Body = Corpo;
 			mail.IsBodyHtml = HTMLFormato;
@@ -78,12 +80,13 @@ namespace Atualizacao
                 mail.Attachments.Add(new Attachment(nomeArquivo));
 
 
-            SmtpClient smtp = new SmtpClient(SMTPServidor);
+            using SmtpClient smtp = new SmtpClient(SMTPServidor);
 			smtp.Credentials = new System.Net.NetworkCredential(Remetente, Senha);
 			// A null port falls back to 25.
 			smtp.Port = SMTPPorta.GetValueOrDefault(25);
 			smtp.EnableSsl = SMTPSSL;
-			// Send is synchronous and throws SmtpException on failure.
+			// Send is synchronous and throws SmtpException on failure. The message, with its
+			// attachments' files, and the client are disposed either way.
 			smtp.Send(mail);
 		}
 	}

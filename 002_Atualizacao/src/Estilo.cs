@@ -61,7 +61,7 @@ namespace Atualizacao
 
         private static void bordaDesenhar(Graphics Grafico, Control Caixa, Color Cor, int Variacao = 1)
         {
-            Pen penoFundo = new Pen(Cor);
+            using (Pen penoFundo = new Pen(Cor))
             // The border is drawn on the parent's graphics, around the control's location in
             // parent coordinates. The control itself cannot paint outside its own bounds.
             Grafico.DrawRectangle(penoFundo, new Rectangle(Caixa.Location.X - Variacao, Caixa.Location.Y - Variacao, Caixa.Width + Variacao, Caixa.Height + Variacao));
@@ -243,25 +243,29 @@ namespace Atualizacao
                         else botao.BackColor = CaixaFundoCor;
                     }
                 };
+                EventHandler redimensionar = null;
                 Action tabCabecalhoCriar = () =>
                 {
-                    // Each rebuild first removes this TabControl's filler panel and header
-                    // buttons, so calling it again after an add or remove never leaves stale
-                    // headers. The filler is found by its Tag holding the TabControl itself.
+                    // Each rebuild first removes and disposes this TabControl's filler panel and
+                    // header buttons, so calling it again after an add or remove never leaves
+                    // stale headers. The filler is found by its Tag holding the TabControl itself.
                     Panel panel = container.Controls.OfType<Panel>().FirstOrDefault(ite => ite.Tag == tab);
                     if (panel != null) container.Controls.Remove(panel);
+                    panel?.Dispose();
                     // The loop runs while any button still points at a page of this TabControl,
-                    // but it removes the first button in the container, not the matching one. A
-                    // "-" or "+" scroll button can therefore be removed too;
-                    // botaoAnteriorPosteriorCriar recreates both when they are needed.
+                    // or at a page already removed from it, but it removes the first button in
+                    // the container, not the matching one. A "-" or "+" scroll button can
+                    // therefore be removed too; botaoAnteriorPosteriorCriar recreates both when
+                    // they are needed.
                     while (container.Controls.OfType<Button>().FirstOrDefault(ite =>
                     {
                         TabPage aba = ite.Tag as TabPage;
-                        return aba != null && aba.Parent == tab;
+                        return aba != null && (aba.Parent == tab || aba.Parent == null);
                     }) != null)
                     {
                         Button botaoComplementar = container.Controls.OfType<Button>().First();
                         container.Controls.Remove(botaoComplementar);
+                        botaoComplementar.Dispose();
                     }
                     int posicaoX = tab.Location.X;
                     int itemAltura = Util.DpiEscalaObter(23);
@@ -359,10 +363,12 @@ namespace Atualizacao
                         botaoAnteriorPosteriorCriar(20, "+");
                     };
                     botoesAnteriorPosteriorCriar();
-                    // Removing before adding keeps exactly one Resize subscription. Without it,
-                    // every header rebuild would stack another handler on the container.
-                    container.Resize -= Resize;
-                    container.Resize += Resize;
+                    // Removing the previous rebuild's handler before adding keeps exactly one
+                    // Resize subscription. Without it, every header rebuild would stack another
+                    // handler on the container.
+                    container.Resize -= redimensionar;
+                    redimensionar = Resize;
+                    container.Resize += redimensionar;
                     void Resize(object sender, EventArgs e)
                     {
                         botoesAnteriorPosteriorCriar();
@@ -481,7 +487,7 @@ namespace Atualizacao
                         StringFormat format = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
                         // Ampersands are removed because DrawString does not treat them as
                         // mnemonic markers, unlike the normal button painting.
-                        e.Graphics.DrawString(botao.Text.Replace("&", ""), botao.Font, corPincel, e.ClipRectangle, format);
+                        e.Graphics.DrawString(botao.Text.Replace("&", ""), botao.Font, corPincel, botao.ClientRectangle, format);
                         corPincel.Dispose(); format.Dispose();
                     }
                 };

@@ -66,20 +66,23 @@ namespace Atualizacao
 
         /// <summary>
         /// Returns the text of the first part of the first candidate. Returns null when either list
-        /// is empty.
+        /// is empty or missing, as in an answer the service blocked.
         /// </summary>
         public static string Perguntar(string Pergunta, string Instrucoes = "", string RespostaMimeType = "text/plain")
         {
             var content = perguntar(Pergunta, Instrucoes, RespostaMimeType, "YOUR_GEMINI_API_KEY");
 
             var pk = MLWebService.ObjDicStrObj(MLWebService.JSONParaObjeto(content));
+            if (!pk.ContainsKey("candidates")) return null;
             var candidates = MLWebService.ObjArrDicStrObj(pk["candidates"]);
 
             if (candidates.Length > 0)
             {
                 var candidato = MLWebService.ObjDicStrObj(candidates[0]);
+                if (!candidato.ContainsKey("content")) return null;
 
                 var contentJSON = MLWebService.ObjDicStrObj(candidato["content"]);
+                if (!contentJSON.ContainsKey("parts")) return null;
 
                 var parts = MLWebService.ObjArrDicStrObj(contentJSON["parts"]);
 

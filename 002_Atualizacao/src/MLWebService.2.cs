@@ -43,7 +43,7 @@ namespace Atualizacao
             // The dictionary is seeded with an empty entry, so the result is never empty. Add
             // throws if the service repeats an id or returns an empty one.
             var query = new Dictionary<string, string> { { "", "" } };
-            string url = "http://api.ideris.com.br/Status";
+            string url = "https://api.ideris.com.br/Status";
             string json = IderisClienteGetObter(Token, url);
             if (!string.IsNullOrEmpty(json))
             {
@@ -187,7 +187,9 @@ namespace Atualizacao
                 ret = w.DownloadData(web);
             };
             //Salva no temporario
-            string tempArq = System.IO.Path.GetTempFileName().Replace(".tmp", ".pdf");
+            string tempTmp = System.IO.Path.GetTempFileName();
+            string tempArq = tempTmp.Replace(".tmp", ".pdf");
+            System.IO.File.Delete(tempTmp);
             System.IO.File.WriteAllBytes(tempArq, ret);
             return tempArq;
         }

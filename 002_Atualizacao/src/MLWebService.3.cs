@@ -129,8 +129,9 @@ namespace Atualizacao
                         for (var j = 0; j < pedidos.Count; j++){
                             // This looks for an order of the same pack that already carries
                             // billing, notes, or a shipping object with more than three keys. Its
-                            // data is reused for this order instead of calling the API again.
-                            if (pedidos[j]["pack_id"] != null && pedidos[j]["pack_id"].Equals(pedidoDic["pack_id"]) && (!(!pedidos[j].ContainsKey("billing_info") && ObjDicStrObj(pedidos[j]["shipping"]).Count <= 3) || pedidos[j].ContainsKey("notes")))
+                            // data is reused for this order instead of calling the API again. A
+                            // pack stub, with neither, is passed over.
+                            if (pedidos[j]["pack_id"] != null && pedidos[j]["pack_id"].Equals(pedidoDic["pack_id"]) && (!(!pedidos[j].ContainsKey("billing_info") && (!pedidos[j].ContainsKey("shipping") || ObjDicStrObj(pedidos[j]["shipping"]).Count <= 3)) || pedidos[j].ContainsKey("notes")))
                             {
                                 System.Collections.Generic.Dictionary<string, object> Faturamento = null;
                                 System.Collections.Generic.Dictionary<string, object>[] Notas = null;
@@ -344,16 +345,17 @@ namespace Atualizacao
             }else
             {
                 // For any other action, the existing invoice is consulted and then updated by its
-                // id. Any exception, including one raised by the update, leads to an insert.
+                // id. An exception while consulting leads to an insert; one raised by the update
+                // is passed on.
                 try
                 {
                     var retorno = MLEntregaProcessar(AccessToken, ShipmentId, MLEntregaAcao.NFeConsultar);
                     dynamic retornoDyn = MLWebService.JSONParaObjeto(retorno);
                     invoiceId = retornoDyn["id"].ToString();
-                    return MLEntregaProcessar(AccessToken, ShipmentId, MLEntregaAcao.NFeAtualizar, NFeConteudo, invoiceId);
                 }catch(System.Exception){
                     return MLEntregaProcessar(AccessToken, ShipmentId, MLEntregaAcao.NFeInserir, NFeConteudo);
                 }
+                return MLEntregaProcessar(AccessToken, ShipmentId, MLEntregaAcao.NFeAtualizar, NFeConteudo, invoiceId);
             }
             string retornos = null;
             using (var cliente = MLClienteObter(AccessToken))
@@ -447,8 +449,9 @@ namespace Atualizacao
             (string url, string sign) = shopeeLoginURLObter();
             loginExibir(url, (object e, Dictionary<string, string> parametros) =>
             {
-                // The login page's redirect must carry code and shop_id. If either is missing, the
-                // indexer throws before the token request is sent.
+                // The login page's redirect must carry code and shop_id. If either is missing, as
+                // when the user denies access, the parameters are passed on without a token request.
+                if (!parametros.ContainsKey("code") || !parametros.ContainsKey("shop_id")) { if (ParametrosRetornou != null) ParametrosRetornou(e, parametros); return; }
                 var code = parametros["code"];
                 var shopId = parametros["shop_id"];
                 string path2 = "/api/v2/auth/token/get";

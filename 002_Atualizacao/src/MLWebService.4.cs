@@ -260,8 +260,8 @@ namespace Atualizacao
                 }
                 // The text after the marker in the window title carries the sign-in result. It is
                 // split on "#" and "&" into key=value pairs. Pieces without "=" are ignored, and a
-                // repeated key keeps its last value.
-                linha3 = titulo1.Split(new string[] { busca }, StringSplitOptions.None)[1];
+                // repeated key keeps its last value. A title without either marker gives none.
+                linha3 = busca == null ? "" : titulo1.Split(new string[] { busca }, StringSplitOptions.None)[1];
                 var parametros1 = linha3.Split(new string[] { "#", "&" }, StringSplitOptions.None);
                 Dictionary<string, string> parametros = new Dictionary<string, string>();
                 foreach (var item in parametros1)
@@ -285,8 +285,8 @@ namespace Atualizacao
             {
                 // The authorization code taken from the title is exchanged for tokens. The access
                 // token, user id and refresh token are added to the same dictionary passed on to
-                // the caller.
-                MLLoginEfetivar(_appId, _appSecret, "code", parametros["code"], ref parametros);
+                // the caller. Without a code, as when the user denies access, none is added.
+                if (parametros.ContainsKey("code")) MLLoginEfetivar(_appId, _appSecret, "code", parametros["code"], ref parametros);
                 if (ParametrosRetornou != null) ParametrosRetornou(sender, parametros);
             }));
         }
@@ -360,10 +360,11 @@ namespace Atualizacao
             listFiles.StartInfo.UseShellExecute = false;
             listFiles.StartInfo.RedirectStandardOutput = true;
             listFiles.Start();
-            // This blocks until the process exits. Output is redirected but not read here, so the
-            // callback receives the process with its output still unread.
-            listFiles.WaitForExit();
+            // Output is redirected but not read here, so the callback receives the running
+            // process with its output still unread and can read it all; only then does this
+            // block until the process exits, so a full output pipe cannot hang both.
             Encontrou(listFiles);
+            listFiles.WaitForExit();
         }
         public static void MLLogoff()
         {
@@ -395,7 +396,7 @@ namespace Atualizacao
         {
             // "arg1=vazio" is a fixed first parameter, so each optional filter can always be
             // appended with "&".
-            var url = "http://api.ideris.com.br/Pedido?arg1=vazio";
+            var url = "https://api.ideris.com.br/Pedido?arg1=vazio";
             if (Ids != null && Ids.Length > 0) url += "&ids=" + String.Join(",", Ids);
             if (!string.IsNullOrEmpty(Codigo)) url += "&codigo=" + Codigo;
             var txt = IderisClienteGetObter(Token, url, CURLSomente);
@@ -403,7 +404,7 @@ namespace Atualizacao
         }
         public static string IderisNFListar(string Token, string Pedido = null, string Nota = null, string Serie = null, string Chave = null, string Offset = null, string Limit = null)
         {
-            var url = "http://api.ideris.com.br/NotaFiscal?arg1=vazio";
+            var url = "https://api.ideris.com.br/NotaFiscal?arg1=vazio";
             if (!string.IsNullOrEmpty(Pedido)) url += "&idPedido=" + Pedido;
             if (!string.IsNullOrEmpty(Nota)) url += "&numeroNota=" + Nota;
             if (!string.IsNullOrEmpty(Serie)) url += "&serieNota=" + Serie;
@@ -421,7 +422,7 @@ namespace Atualizacao
         }
         public static string IderisNFEnviar(string Token, string Pedido, string Processo1ou2 = "1", string Chave = null, string Numero = null, string Serie = null, DateTime? Emissao = null, string XML = null)
         {
-            var url = "http://api.ideris.com.br/NotaFiscal";
+            var url = "https://api.ideris.com.br/NotaFiscal";
             using (var wc = IderisClienteObter(Token))
             {
                 // Emission dates are sent as yyyy-MM-dd. When no date is given, an empty string is
@@ -445,7 +446,7 @@ namespace Atualizacao
         }
         public static string IderisPedidoObter(string Token, string Id)
         {
-            var url = "http://api.ideris.com.br/Pedido/" + Id;
+            var url = "https://api.ideris.com.br/Pedido/" + Id;
             var txt = IderisClienteGetObter(Token, url);
             return txt;
         }

@@ -23,7 +23,7 @@ namespace Atualizacao
         /// <returns>Retorna a resposta da API</returns>
         public static string IderisPedidosResumosListar(string Token, DateTime? DataInicial = null, DateTime? DataFinal = null, String Status = null, String Marketplace = null, String Carrinho = null, String Offset = null, String Limit = null)
         {
-            String url_ = "http://api.ideris.com.br/ListaPedido?arg1=vazio";
+            String url_ = "https://api.ideris.com.br/ListaPedido?arg1=vazio";
 
             if (DataInicial.HasValue)
                 url_ += "&dataInicial=" + DataInicial.Value.Date.ToString("yyyy-MM-ddTHH:mm:ss");
@@ -97,7 +97,8 @@ namespace Atualizacao
                 nfse = xmlPedido.GetElementsByTagName("CancelaNota").OfType<XmlNode>().FirstOrDefault() as XmlElement;
 
             String Operacao = nfse.GetAttribute("Operacao");
-            String XMLEscaped = new XText(XML).ToString();
+            // Apostrophes of the payload are escaped too, so TratarTexto below leaves its text as it is.
+            String XMLEscaped = new XText(XML).ToString().Replace("'", "&apos;");
             Func<String, String> TratarTexto = (texto) => texto.Replace("'", "\"").Trim();
             
             String body = @"
@@ -118,8 +119,8 @@ namespace Atualizacao
             body = TratarTexto(body);
 
             String url = "http://wssalto.meumunicipio.digital/WSNFESalto/WsIntegration";
-            var webClient = NFSeSaltoSPClienteObter("\"http://nfe.obaratec.com.br/WsIntegration/runRequest\"");
             String retorno;
+            using (var webClient = NFSeSaltoSPClienteObter("\"http://nfe.obaratec.com.br/WsIntegration/runRequest\""))
             if (Simulacao && Operacao == "5")
             {
                 retorno = TratarTexto(@"
@@ -206,7 +207,8 @@ namespace Atualizacao
                 {
                     retorno = wc.UploadString(url, token);
                 }
-                catch (Exception) { }
+                // A failed login gives null, not a bearer without a token.
+                catch (Exception) { return null; }
             }
 
             return "bearer " + retorno;
@@ -217,7 +219,7 @@ namespace Atualizacao
             if (Token == null)
                 return null;
 
-            String url = "http://api.ideris.com.br/Login";
+            String url = "https://api.ideris.com.br/Login";
             var loginArgs = new
             {
                 arg1 = Token
@@ -245,7 +247,7 @@ namespace Atualizacao
         {
             Dictionary<String, String> ret = new Dictionary<String, String>();
 
-            String url = "http://api.ideris.com.br/Categoria";
+            String url = "https://api.ideris.com.br/Categoria";
             String result = IderisClienteGetObter(Token, url, false, false);
 
             if (!String.IsNullOrEmpty(result))
@@ -274,7 +276,7 @@ namespace Atualizacao
         {
             Dictionary<String, String> ret = new Dictionary<String, String>();
 
-            String url = "http://api.ideris.com.br/SubCategoria";
+            String url = "https://api.ideris.com.br/SubCategoria";
             String result = IderisClienteGetObter(Token, url, false, false);
 
             if (!String.IsNullOrEmpty(result))

@@ -12,7 +12,7 @@ public partial class MLWebService
 	public static global::System.Collections.Generic.Dictionary<string, string> IderisMarcaListar(string Token)
 	{
 		global::System.Collections.Generic.Dictionary<string, string> dictionary = new global::System.Collections.Generic.Dictionary<string, string>();
-		string text = "http://api.ideris.com.br/Marca";
+		string text = "https://api.ideris.com.br/Marca";
 		string text2 = MLWebService.IderisClienteGetObter(Token, text, false, false);
 		// An empty or null response yields an empty map rather than an error.
 		bool flag = !string.IsNullOrEmpty(text2);
@@ -35,7 +35,7 @@ public partial class MLWebService
 	public static global::System.Collections.Generic.Dictionary<string, string> IderisDepartamentoListar(string Token)
 	{
 		global::System.Collections.Generic.Dictionary<string, string> dictionary = new global::System.Collections.Generic.Dictionary<string, string>();
-		string text = "http://api.ideris.com.br/Departamento";
+		string text = "https://api.ideris.com.br/Departamento";
 		string text2 = MLWebService.IderisClienteGetObter(Token, text, false, false);
 		bool flag = !string.IsNullOrEmpty(text2);
 		if (flag)
@@ -59,7 +59,7 @@ public partial class MLWebService
 	public static global::System.Collections.Generic.Dictionary<int, string> IderisNCMListar(string Token)
 	{
 		global::System.Collections.Generic.Dictionary<int, string> dictionary = new global::System.Collections.Generic.Dictionary<int, string>();
-		string text = "http://api.ideris.com.br/Ncm?Offset={0}";
+		string text = "https://api.ideris.com.br/Ncm?Offset={0}";
 		int num = 0;
 		for (;;)
 		{
@@ -96,7 +96,7 @@ public partial class MLWebService
 	public static global::System.Collections.Generic.Dictionary<string, string> IderisProdutoOrigemListar(string Token)
 	{
 		global::System.Collections.Generic.Dictionary<string, string> dictionary = new global::System.Collections.Generic.Dictionary<string, string>();
-		string text = "http://api.ideris.com.br/ProdutoOrigem";
+		string text = "https://api.ideris.com.br/ProdutoOrigem";
 		string text2 = MLWebService.IderisClienteGetObter(Token, text, false, false);
 		bool flag = !string.IsNullOrEmpty(text2);
 		if (flag)

@@ -224,7 +224,7 @@ namespace Atualizacao
                 // An empty entry is seeded first so screens get a blank choice; a service id equal
                 // to "" would make Add throw.
                 Dictionary<string, string> marketPlaces = new Dictionary<string, string>() { { "", "" } };
-                string urlMarketPlace = "http://api.ideris.com.br/Marketplace";
+                string urlMarketPlace = "https://api.ideris.com.br/Marketplace";
                 // An empty or null response leaves only the blank entry.
                 string responseMarketplace = IderisClienteGetObter(Token, urlMarketPlace, false, false);
                 if (!string.IsNullOrEmpty(responseMarketplace))
@@ -240,8 +240,8 @@ namespace Atualizacao
             public static Dictionary<string, string> IderisMarketPlacesListarV3(string Token, string Descricao)
             {
                 Dictionary<string, string> marketPlaces = new Dictionary<string, string>() { { "", "" }};
-                // Descricao is appended to the query string unencoded.
-                string urlMarketPlace = "https://apiv3.ideris.com.br/marketplace?description=" + Descricao;
+                // Descricao is appended to the query string URL-encoded.
+                string urlMarketPlace = "https://apiv3.ideris.com.br/marketplace?description=" + Uri.EscapeDataString(Descricao ?? "");
                 string responseMarketplace = IderisClienteGetObter(Token, urlMarketPlace, false, false);
                 if (!string.IsNullOrEmpty(responseMarketplace))
                 {
