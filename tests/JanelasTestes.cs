@@ -372,6 +372,39 @@ namespace IdealControle.Testes
         }
 
         [Fact]
+        public void Mensagem_LinkDoOutroSoAbreConfirmado()
+        {
+            var ana = NegocioTestes.usuarioCriar("ana");
+            var bia = NegocioTestes.usuarioCriar("bia");
+            using (var janelaBia = mensagensAbrir(bia, ana))
+            {
+                controle<TextBox>(janelaBia, "txtMensagem").Text = "file:///tmp/icontrole-nenhum.txt";
+                controle<Button>(janelaBia, "btnEnviar").PerformClick();
+                janelaBia.Close();
+            }
+            using (var janelaAna = mensagensAbrir(ana, bia))
+            using (var respostas = new Timer { Interval = 100 })
+            {
+                var dialogos = new System.Collections.Generic.List<string>();
+                respostas.Tick += (s, e) =>
+                {
+                    foreach (var janela in Application.OpenForms.Cast<Form>().Where(j => j.Modal).ToList())
+                    {
+                        dialogos.Add(string.Join("|", janela.Controls.OfType<Button>().Select(b => b.Text)));
+                        janela.Close();
+                    }
+                };
+                respostas.Start();
+                var celula = controle<DataGridView>(janelaAna, "grdMensagens").Rows[0].Cells["coldeMensagem"];
+                Assert.Equal("file:///tmp/icontrole-nenhum.txt", celula.FormattedValue);
+                typeof(frmMensagem).GetMethod("grdMensagens_CellContentClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(janelaAna, new object[] { null, new DataGridViewCellEventArgs(celula.ColumnIndex, 0) });
+                Assert.Contains("No", Assert.Single(dialogos));
+                janelaAna.Close();
+            }
+        }
+
+        [Fact]
         public void Mensagem_ImagemMostraAPrevia()
         {
             var ana = NegocioTestes.usuarioCriar("ana");

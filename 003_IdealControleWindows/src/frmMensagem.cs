@@ -49,6 +49,8 @@ namespace Ideal.Controle.Windows
 
 		private int _AudioUltimoTocado = -1;
 		private static readonly Image _previaVazia = new Bitmap(1, 1);
+		private static readonly Font _fonteMensagem = new Font("Tahoma", 8f, FontStyle.Regular);
+		private static readonly Font _fonteEmoji = new Font("Tahoma", 12f, FontStyle.Regular);
 
 		private System.ComponentModel.IContainer components = null;
 
@@ -227,7 +229,7 @@ namespace Ideal.Controle.Windows
 					celula.ActiveLinkColor = Atualizacao.Estilo.LinkVisitadoCor;
 					celula.LinkColor = Atualizacao.Estilo.LinkCor;
 					celula.VisitedLinkColor = Atualizacao.Estilo.LinkVisitadoCor;
-					celula.Style.Font = new Font("Tahoma", 8f, FontStyle.Regular);
+					celula.Style.Font = _fonteMensagem;
 				}
 				else if (btEmoji)
 				{
@@ -235,7 +237,7 @@ namespace Ideal.Controle.Windows
 					celula.ActiveLinkColor = Atualizacao.Estilo.TextoDestaqueCor;
 					celula.LinkColor = Atualizacao.Estilo.TextoDestaqueCor;
 					celula.VisitedLinkColor = Atualizacao.Estilo.TextoDestaqueCor;
-					celula.Style.Font = new Font("Tahoma", 12f, FontStyle.Regular);
+					celula.Style.Font = _fonteEmoji;
 				}
 				else
 				{
@@ -243,7 +245,7 @@ namespace Ideal.Controle.Windows
 					celula.ActiveLinkColor = Atualizacao.Estilo.TextoCor;
 					celula.LinkColor = Atualizacao.Estilo.TextoCor;
 					celula.VisitedLinkColor = Atualizacao.Estilo.TextoCor;
-					celula.Style.Font = new Font("Tahoma", 8f, FontStyle.Regular);
+					celula.Style.Font = _fonteMensagem;
 				}
 
 				var celUsuario = grdMensagens[colnmUsuario.Name, e.RowIndex];
@@ -314,7 +316,8 @@ namespace Ideal.Controle.Windows
 
 							_AudioUltimoTocado = muiClicado;
 						}
-						else
+						// A link that the other user of the chat wrote is opened only when the reader confirms it.
+						else if (_usuarioProcesso != (string)celUsuario.Value || Atualizacao.Util.MensagemExibir("Deseja abrir \"" + conteudo + "\", enviado por " + (string)celUsuario.Value + "?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, null) == DialogResult.Yes)
 							System.Diagnostics.Process.Start(conteudo);
 
 					}
@@ -386,6 +389,8 @@ namespace Ideal.Controle.Windows
 					Image img2 = Atualizacao.Util.ImagemResolucaoReduzir(img);
 					string base64 = Atualizacao.Desenho.ImagemParaBase64Png(img2);
 					mensagemEnviar(base64);
+					img2.Dispose();
+					img.Dispose();
 				}
 			}
 		}
