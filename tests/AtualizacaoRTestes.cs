@@ -16,12 +16,17 @@ namespace IdealControle.Testes
         [InlineData("vip", "User Id=garvetra; Password=VIP_PASSWORD_PLACEHOLDER")]
         [InlineData("vip2", "User Id=garvetra2; Password=VIP2_PASSWORD_PLACEHOLDER")]
         [InlineData("win", "Integrated Security=true;")]
-        [InlineData("rem", "User Id=garvetra; Password=VIP_PASSWORD_PLACEHOLDER")]
         public void ScriptConexaoTextoObter_MontaAutenticacaoDeCadaCodigo(string autenticacao, string esperado)
         {
             var texto = AtualizacaoR.ScriptConexaoTextoObter(autenticacao, "servidor\\inst", "banco");
 
             Assert.Equal("Data Source=servidor\\inst; Initial Catalog=banco; " + esperado, texto);
+        }
+
+        [Fact]
+        public void ScriptConexaoTextoObter_RecusaCodigoNaoListado()
+        {
+            Assert.Throws<ArgumentException>(() => AtualizacaoR.ScriptConexaoTextoObter("rem", "servidor", "banco"));
         }
 
         [Fact]
@@ -60,6 +65,12 @@ namespace IdealControle.Testes
                     "exec ('use acessoCliente" + Environment.NewLine +
                     "select * from Cliente where nm = ''O''''Neil'' and id = 7 and dt = ''2026-01-02T03:04:05.000''')", erro.Message);
                 Assert.Empty(resultados);
+
+                erro = Assert.Throws<InvalidOperationException>(() =>
+                    AtualizacaoR.ScriptExecutar("rem", "chave1", "producao", ref resultados,
+                        "USE ACESSO" + Environment.NewLine + "select 1" + Environment.NewLine + "GO" + Environment.NewLine + "select 2",
+                        null, null, "acessoCliente"));
+                Assert.Contains("exec ('use acessoCliente" + Environment.NewLine + "select 1')", erro.Message);
             }
             finally
             {

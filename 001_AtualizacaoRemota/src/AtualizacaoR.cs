@@ -1,6 +1,7 @@
 using ConexaoRemota.Negocio;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -168,10 +169,10 @@ exec BancoProducaoAcessoRefSalvar @para
             List<DataTable> Resultados,
             string Script, Dictionary<string, object> Parametros, int? TempoLimite = null, string BancoAcesso = null)
         {
-            // The separator must sit on its own line: a newline, "go" plus trailing whitespace,
-            // then a newline. "go" inside a line, or a separator with only one newline around it,
-            // is not split. Empty or whitespace-only batches are dropped below.
-            var batches = Regex.Split(Script, Environment.NewLine + @"go\s*" + Environment.NewLine);
+            // The separator must sit on its own line: a newline, "go" in any casing plus trailing
+            // whitespace, then a newline. "go" inside a line, or a separator with only one newline
+            // around it, is not split. Empty or whitespace-only batches are dropped below.
+            var batches = Regex.Split(Script, Environment.NewLine + @"go\s*" + Environment.NewLine, RegexOptions.IgnoreCase);
 
             DataSet Resultado = null;
 
@@ -195,17 +196,12 @@ exec BancoProducaoAcessoRefSalvar @para
                 var scriptLinhas = Script.Split(new[] { Environment.NewLine },
                                             StringSplitOptions.None);
 
-                // Lines are compared in lower case, so any casing of "use acesso" triggers the
-                // rewrite. The replacements below only cover "use acesso" and "use Acesso"
-                // followed by a newline, though. Other casings, or a last line with no newline,
-                // are left unchanged.
+                // Lines are compared in lower case, so any casing of "use acesso", the last line
+                // included, is rewritten.
                 if (scriptLinhas.Any(linha => linha.ToLower() == @"use acesso"))
                 {
-                    Script = Script.Replace(@"use acesso" + Environment.NewLine,
-                        @"use " + (BancoAcesso ?? @"acesso") + Environment.NewLine);
-
-                    Script = Script.Replace(@"use Acesso" + Environment.NewLine,
-                        @"use " + (BancoAcesso ?? @"acesso") + Environment.NewLine);
+                    Script = string.Join(Environment.NewLine, scriptLinhas.Select(linha =>
+                        linha.ToLower() == @"use acesso" ? @"use " + (BancoAcesso ?? @"acesso") : linha));
                 }
             }
             #endregion
@@ -228,13 +224,13 @@ exec BancoProducaoAcessoRefSalvar @para
         private static DataSet scriptLocalExecutar(string Autenticacao, string Servidor, string BancoDados, 
             Dictionary<string, object> Parametros, int? TempoLimite, string Script)
         {
-            SqlCommand cmd = null;
-            // The connection is opened here and not closed in this method.
-            var sqlConn = new SqlConnection();
+            // The connection is opened here and closed, with the command and the adapter, when
+            // this method ends.
+            using var sqlConn = new SqlConnection();
             var strConexao = ScriptConexaoTextoObter(Autenticacao, Servidor, BancoDados);
             sqlConn.ConnectionString = strConexao;
             sqlConn.Open();
-            cmd = new SqlCommand(null, sqlConn);
+            using var cmd = new SqlCommand(null, sqlConn);
             // With no timeout given, the command waits 300 seconds.
             cmd.CommandTimeout = TempoLimite ?? 300;
             cmd.CommandText = Script;
@@ -246,7 +242,7 @@ exec BancoProducaoAcessoRefSalvar @para
             }
 
             DataSet dadosResultado;
-            var adaptador = new SqlDataAdapter(cmd);
+            using var adaptador = new SqlDataAdapter(cmd);
             dadosResultado = new DataSet();
             adaptador.Fill(dadosResultado);
 
@@ -275,7 +271,7 @@ exec BancoProducaoAcessoRefSalvar @para
             ref DataSet Resultado, string Script)
         {
             // Servidor carries "key,password" for remote mode. When the second part is absent or
-            // blank, the fixed password is used.
+            // blank, the password of the setting SenhaRemota is used.
             var servidorMeta = Servidor.Split(',');
 
             string id = null;
@@ -283,7 +279,7 @@ exec BancoProducaoAcessoRefSalvar @para
 
             id = servidorMeta[0].Trim();
             senha = servidorMeta.Length > 1 ?
-                (!string.IsNullOrWhiteSpace(servidorMeta[1].Trim())? servidorMeta[1].Trim() : @"REMOTE_PASSWORD_PLACEHOLDER") : @"REMOTE_PASSWORD_PLACEHOLDER";
+                (!string.IsNullOrWhiteSpace(servidorMeta[1].Trim())? servidorMeta[1].Trim() : ConfigurationManager.AppSettings["SenhaRemota"]) : ConfigurationManager.AppSettings["SenhaRemota"];
 
             var cliente = new Cliente(null);
             cliente.Chave = id;
@@ -348,7 +344,8 @@ exec BancoProducaoAcessoRefSalvar @para
 
         /// <summary>
         /// The values are inserted as is, with no escaping, so a ';' in Servidor or BancoDados
-        /// changes the connection string.
+        /// changes the connection string. The passwords come from the settings SenhaSA, SenhaSA2,
+        /// SenhaVIP and SenhaVIP2; an unlisted code is refused.
         /// </summary>
         public static string ScriptConexaoTextoObter(string Autenticacao,
             string Servidor, string BancoDados)
@@ -363,33 +360,31 @@ exec BancoProducaoAcessoRefSalvar @para
             {
                 case "sa":
                     strConexao = strConexao.Replace("{autenticacaoCompleta}",
-                        @"User Id=sa; Password=SA_PASSWORD_PLACEHOLDER");
+                        @"User Id=sa; Password=" + ConfigurationManager.AppSettings["SenhaSA"]);
                     break;
 
                 case "sa2":
                     strConexao = strConexao.Replace("{autenticacaoCompleta}",
-                        @"User Id=sa; Password=SA2_PASSWORD_PLACEHOLDER");
+                        @"User Id=sa; Password=" + ConfigurationManager.AppSettings["SenhaSA2"]);
                     break;
 
                 case "vip":
                     strConexao = strConexao.Replace("{autenticacaoCompleta}",
-                        @"User Id=garvetra; Password=VIP_PASSWORD_PLACEHOLDER");
+                        @"User Id=garvetra; Password=" + ConfigurationManager.AppSettings["SenhaVIP"]);
                     break;
 
                 case "vip2":
                     strConexao = strConexao.Replace("{autenticacaoCompleta}",
-                        @"User Id=garvetra2; Password=VIP2_PASSWORD_PLACEHOLDER");
+                        @"User Id=garvetra2; Password=" + ConfigurationManager.AppSettings["SenhaVIP2"]);
                     break;
 
                 case "win":
                     strConexao = strConexao.Replace("{autenticacaoCompleta}",
                         @"Integrated Security=true;");
                     break;
-                // Any unlisted code, including "rem", falls back to the vip credentials.
+                // Any unlisted code, including "rem", is refused.
                 default:
-                    strConexao = strConexao.Replace("{autenticacaoCompleta}",
-                        @"User Id=garvetra; Password=VIP_PASSWORD_PLACEHOLDER");
-                    break;
+                    throw new ArgumentException("Autenticação desconhecida: " + Autenticacao, nameof(Autenticacao));
             }
 
             return strConexao;
