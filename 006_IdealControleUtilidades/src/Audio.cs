@@ -273,8 +273,8 @@ namespace Ideal.Controle.Utilidades
         /// </summary>
         public static TimeSpan TempoTotalObter()
         {
-            WaveSequencia.Seek(0, SeekOrigin.Begin);
-            WaveFileReader r = new WaveFileReader(WaveSequencia);
+            // A copy is read, so a wave being played keeps its position.
+            WaveFileReader r = new WaveFileReader(new MemoryStream(WaveSequencia.ToArray()));
             return r.TotalTime;
         }
 

@@ -100,7 +100,7 @@ namespace Ideal.Controle.Utilidades
                     break;
             }
 
-            byte[] resultado = Encoding.ASCII.GetBytes(Texto);
+            byte[] resultado = Encoding.UTF8.GetBytes(Texto);
             resultado = algoritmo.ComputeHash(resultado);
 
             string strResultado = string.Empty;

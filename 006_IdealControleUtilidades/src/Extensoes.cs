@@ -171,7 +171,7 @@ namespace Ideal.Controle.Utilidades
         {
             Type t = Consulta.GetType();
 
-            if (Consulta != null && !(Consulta is string) && !(Consulta is List<Dictionary<string, object>>))
+            if (Consulta != null && !(Consulta is string) && !(Consulta is IEnumerable<Dictionary<string, object>>))
             {
                 if (t.IsArray)
                     return t.GetElementType();

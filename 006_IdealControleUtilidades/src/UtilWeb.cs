@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -12,7 +13,8 @@ namespace Ideal.Controle.Utilidades
     /// </summary>
     public class UtilWeb
     {
-        private static string _Chave = "PLACEHOLDER_3DES_KEY_24X";
+        // The key used when a call gives none: the setting ChaveURL of the program's config.
+        private static string _Chave = ConfigurationManager.AppSettings["ChaveURL"];
 
         public static void MensagemExibir(Label Mensagem, Exception Erro)
         {
@@ -48,7 +50,7 @@ namespace Ideal.Controle.Utilidades
 
         public static string URLDecrypt(string Texto, string Chave = null, bool Base32String = false)
         {
-            string strResultado = HttpUtility.UrlDecode(Decrypt(Texto, Chave, Base32String));
+            string strResultado = Decrypt(HttpUtility.UrlDecode(Texto), Chave, Base32String);
             return strResultado;
         }
 
