@@ -574,7 +574,7 @@ create procedure UsuarioExcluir(pidUsuario int)
 
 -- A blank password keeps the stored one.
 create procedure UsuarioSalvar(pidUsuario int, pnmUsuario varchar(100), pdeEmail varchar(500), pdeSenha varchar(64), pbtInativo boolean,
-    pbtAdministrador boolean, pbtLeitura boolean, pbtEMailNotificacao boolean, pbtVersaoObrigatoria boolean, pidUsuarioPai int,
+    pbtAdministrador boolean, pbtLeitura boolean, pbtEMailNotificacao boolean, pbtVersaoObrigatoria boolean, pidParceiro int, pidUsuarioPai int,
     pnmCargo varchar(100), pnuTelefone varchar(50), phrPontoIni datetime, phrPontoFin datetime)
 begin
     if pidUsuario is null then
@@ -584,7 +584,7 @@ begin
     update  Usuario
     set     nmUsuario = pnmUsuario, deEMail = pdeEmail, deSenha = if(coalesce(pdeSenha, '') = '', deSenha, pdeSenha),
             btInativo = pbtInativo, btAdministrador = pbtAdministrador, btLeitura = pbtLeitura, btEMailNotificacao = pbtEMailNotificacao,
-            btVersaoObrigatoria = pbtVersaoObrigatoria, idUsuarioPai = pidUsuarioPai, nmCargo = pnmCargo, nuTelefone = pnuTelefone,
+            btVersaoObrigatoria = pbtVersaoObrigatoria, idParceiro = pidParceiro, idUsuarioPai = pidUsuarioPai, nmCargo = pnmCargo, nuTelefone = pnuTelefone,
             hrPontoIni = phrPontoIni, hrPontoFin = phrPontoFin
     where   idUsuario = pidUsuario;
 end //

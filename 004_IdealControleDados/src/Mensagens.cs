@@ -48,7 +48,7 @@ namespace Ideal.Controle.Dados
         {
             DateTime hr = Sistema.ServidorDataHora();
             int t = (hr.Hour * 60 * 60 + hr.Minute * 60 + hr.Second) / 3;
-            SHA1 sha = SHA1.Create();
+            using SHA1 sha = SHA1.Create();
             byte[] inputBytes = System.Text.Encoding.Default.GetBytes("iControle," + UsuarioDe.ToString() + "," + UsuarioPara.ToString() + "," + t.ToString());
             byte[] hash = sha.ComputeHash(inputBytes);
 

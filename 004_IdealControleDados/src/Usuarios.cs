@@ -107,7 +107,7 @@ namespace Ideal.Controle.Dados
             if (!string.IsNullOrWhiteSpace(deSenha))
                 deSenha = SenhaCriptografar(nmUsuario, deSenha, false);
 
-            string sql = @"execute UsuarioSalvar @idUsuario, @nmUsuario, @deEmail, @deSenha, /*@dhConexaoAtualizacao, @imgUsuario, @imgUsuarioPequena,*/ @btInativo, @btAdministrador, @btLeitura, @btEMailNotificacao, @btVersaoObrigatoria, @idUsuarioPai, @nmCargo, @nuTelefone, @hrPontoIni, @hrPontoFin";
+            string sql = @"execute UsuarioSalvar @idUsuario, @nmUsuario, @deEmail, @deSenha, /*@dhConexaoAtualizacao, @imgUsuario, @imgUsuarioPequena,*/ @btInativo, @btAdministrador, @btLeitura, @btEMailNotificacao, @btVersaoObrigatoria, @idParceiro, @idUsuarioPai, @nmCargo, @nuTelefone, @hrPontoIni, @hrPontoFin";
 
             Dictionary<string, dynamic> dcParametros = new Dictionary<string, dynamic>();
             dcParametros.Add("idUsuario", idUsuario);
@@ -119,6 +119,7 @@ namespace Ideal.Controle.Dados
             dcParametros.Add("btLeitura", btLeitura);
             dcParametros.Add("btEMailNotificacao", btEMailNotificacao);
             dcParametros.Add("btVersaoObrigatoria", btVersaoObrigatoria);
+            dcParametros.Add("idParceiro", idParceiro);
             dcParametros.Add("idUsuarioPai", idUsuarioPai);
             dcParametros.Add("nmCargo", nmCargo);
             dcParametros.Add("nuTelefone", nuTelefone);
