@@ -62,6 +62,12 @@ namespace IdealControle.Testes
         }
 
         [Fact]
+        public void Utilidades_HashDistingueAcentos()
+        {
+            Assert.NotEqual(SHACriptografia.Criptografar("ação"), SHACriptografia.Criptografar("a??o"));
+        }
+
+        [Fact]
         public void Usuarios_SalvosListadosFotoSenhaEExclusao()
         {
             var id = usuarioCriar("usuario");
@@ -87,6 +93,9 @@ namespace IdealControle.Testes
             new Usuarios().Salvar(id, nome, "", false, true, false, false, null, null, "", "", false, "", null, null);
             Assert.NotNull(new Usuarios().Obter(nome, "nova", "1.0"));
             Assert.True((bool)new Usuarios().Obter(id)["btAdministrador"]);
+            var parceiro = parceiroCriar("usuario" + nome);
+            new Usuarios().Salvar(id, nome, "", false, true, false, false, parceiro, null, "", "", false, "", null, null);
+            Assert.Equal(parceiro, Sistema.SQLExecutar("select idParceiro from Usuario where idUsuario = @idUsuario", new object[] { id }).Rows[0][0]);
 
             new Usuarios().Excluir(id);
             Assert.Null(new Usuarios().Obter(id));
@@ -179,6 +188,11 @@ namespace IdealControle.Testes
                 Assert.Equal(2, tabelas[0].Rows.Count);
                 Assert.StartsWith("titulo=", (string)tabelas[1].Rows[0]["x"]);
             }
+
+            new Usuarios().Salvar(null, "semEMail" + prefixo, null, false, false, false, false, null, null, "Analista", "segredo", false, "", null, null);
+            var semEMail = (int)new Usuarios().Obter("semEMail" + prefixo, "segredo", "teste")["idUsuario"];
+            var pedido = atividadeCriar(semEMail, prefixo + " sem e-mail", projeto, parceiro);
+            Assert.Null(new Atividades().Salvar(pedido, semEMail, usuario, projeto, "TST", prefixo + " sem e-mail", "", "", DateTime.Now, 1, null, null, null, null, null, parceiro, null, usuario, "1.0", "").Item2);
         }
 
         [Fact]
@@ -333,6 +347,8 @@ namespace IdealControle.Testes
             Assert.True((bool)contato["btOnline"]);
             Assert.Equal("Executando: " + prefixo, contato["deSituacao"]);
             Assert.IsAssignableFrom<Image>(contato["imgUsuario"]);
+            var emBytes = ((IEnumerable)new UsuarioLigacoes().Listar(eu, false, true, false)).ComoDataTable();
+            Assert.IsType<byte[]>(emBytes.AsEnumerable().Single(l => (int)l["idUsuario"] == outro)["imgUsuario"]);
             Assert.Contains(((IEnumerable)new UsuarioLigacoes().Listar(eu, true, true)).Cast<Dictionary<string, object>>(), l => (int)l["idUsuario"] == eu);
             Assert.Empty(((IEnumerable)new UsuarioLigacoes().Listar(eu, false, true, true, (string)contato["Hash"])).Cast<object>());
         }

@@ -126,10 +126,10 @@ namespace Ideal.Controle.Negocio
             List<string> EMail = new List<string>();
             List<string> EMailParceiro = new List<string>();
             // Operator precedence: the requester is mailed if notifications are on with an address
-            // and the change qualifies, OR the status is TST/HOM and someone else made the change.
-            // That second branch skips the notification and address checks.
+            // and the change qualifies, OR the status is TST/HOM, someone else made the change and
+            // there is an address. That second branch skips the notification check only.
             if (UsuarioAberturaReg["btEMailNotificacao"].ValorObter<bool>() && !string.IsNullOrWhiteSpace(UsuarioAberturaReg["deEmail"].ValorObter<string>()) && (btAlteracao || !new string[] { "EXE", "BAI", "CAN" }.Contains(Situacao)) ||
-            new string[] { "TST", "HOM" }.Contains(Situacao) && UsuarioAberturaId != UsuarioInteracaoId)
+            new string[] { "TST", "HOM" }.Contains(Situacao) && UsuarioAberturaId != UsuarioInteracaoId && !string.IsNullOrWhiteSpace(UsuarioAberturaReg["deEmail"].ValorObter<string>()))
                 EMail.AddRange(UsuarioAberturaReg["deEmail"].ValorObter<string>().Split(';').ToList().Select(ite => ite.ToLower().Trim()));
             // The partner is mailed only when external mail is on, the requester has no partner of
             // their own, and the partner has notifications on with an address.

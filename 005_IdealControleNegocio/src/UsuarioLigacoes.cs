@@ -38,19 +38,22 @@ namespace Ideal.Controle.Negocio
                 var imgOnline = Desenho.ImagemTamanhoForcadoEnquadrar(Utilidades.Properties.Resources.online, ambosTamanho, ambosTamanho);
                 var imgOcupado = Desenho.ImagemTamanhoForcadoEnquadrar(Utilidades.Properties.Resources.ocupado, ambosTamanho, ambosTamanho);
                 var imgOffline = Desenho.ImagemTamanhoForcadoEnquadrar(Utilidades.Properties.Resources.offline, ambosTamanho, ambosTamanho);
+                var imgVazia = new Bitmap(64, 48);
+                var imgVaziaBytes = Desenho.ImagemParaBytesPng(imgVazia);
 
                 var UsuariosLigacao = 
                     from res in dtLigacoes.AsEnumerable()
                     select new
                     { 
-                       // A missing photo is replaced by a blank 64x48 bitmap, so imgUsuario is
+                       // A missing photo is replaced by a blank 64x48 picture, made once per call
+                       // and given as bytes when ImagemComoBytes is false, so imgUsuario is
                        // never null.
                        idUsuario = res["idUsuario"].ValorObter<int>(),
                        nmUsuario = res["nmUsuario"].ValorObter<string>(),
                        imgUsuario = res["imgUsuarioPequena"].ValorObter<byte[]>() == null
                         ? (ImagemComoBytes == true 
-                            ? Desenho.BytesParaImagem(Desenho.ImagemParaBytesPng(new Bitmap(64, 48))) 
-                            : new Bitmap(64, 48))
+                            ? imgVazia 
+                            : (object)imgVaziaBytes)
                         : (ImagemComoBytes == true 
                             ? (object)Desenho.BytesParaImagem(res["imgUsuarioPequena"].ValorObter<byte[]>()) 
                             : res["imgUsuarioPequena"].ValorObter<byte[]>()),
