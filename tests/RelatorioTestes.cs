@@ -59,6 +59,43 @@ namespace IdealControle.Testes
         }
 
         [Fact]
+        public void Abrir_OrigensDeOutrasFormas_MontamOLayout()
+        {
+            Func<KeyValuePair<string, IEnumerable>[], string> layout = dados =>
+            {
+                using (var frm = (frmRelatorio)new Relatorio().Abrir(dados))
+                    return frm.rpvRelatorio.DocumentoCacheString;
+            };
+            var semAgregacao = new DataTable();
+            semAgregacao.Columns.Add("nmCliente", typeof(string));
+            semAgregacao.Columns.Add("totalizacao", typeof(string));
+            semAgregacao.Rows.Add("Alfa", "=Fields!nmCliente.Value");
+            Assert.Contains("<GroupExpression>=Fields!nmCliente.Value</GroupExpression>", layout(new[] { new KeyValuePair<string, IEnumerable>(null, new[] { semAgregacao }) }));
+
+            Assert.Contains("<Field Name=\"nmCliente\">", layout(new[] { new KeyValuePair<string, IEnumerable>(null, new ArrayList { new { nmCliente = "Alfa" } }) }));
+            Assert.Contains("<Field Name=\"nmCliente\">", layout(new[] { new KeyValuePair<string, IEnumerable>(null, new List<Dictionary<string, object>> { new Dictionary<string, object> { { "nmCliente", "Alfa" } } }) }));
+
+            var comFormatacao = dadosComFormatacao(out _);
+            comFormatacao[0] = new KeyValuePair<string, IEnumerable>("dtsModelo", comFormatacao[0].Value);
+            Assert.Contains("<Value>Valor total</Value>", layout(comFormatacao));
+        }
+
+        [Fact]
+        public void Visualizador_SubRelatoriosPorNumero()
+        {
+            var documento = "<Report />";
+            using (var visualizador = new ReportViewer())
+            {
+                visualizador.DocumentoSub2CacheString = documento;
+                visualizador.DocumentoCacheString = documento;
+                Assert.Null(visualizador.DocumentoSub1CacheXML);
+                Assert.NotNull(visualizador.DocumentoSub2CacheXML);
+                visualizador.DocumentoSubsCacheXMLDefinir(new Dictionary<string, System.Xml.XmlDocument> { { "a", null }, { "b", null } });
+                Assert.Equal(new[] { "Principal", "a", "b" }, visualizador.DocumentoCacheNomesListar());
+            }
+        }
+
+        [Fact]
         public void ArquivoExportar_GravaORelatorioNoArquivo()
         {
             var arquivo = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "relatorio.pdf");
@@ -110,6 +147,9 @@ namespace IdealControle.Testes
             Assert.False(estrutura.Negrito);
             Assert.Equal("Rótulo", estrutura.Rotulo);
             Assert.Equal(15, estrutura.Largura);
+
+            var campos = new[] { new Relatorio.Campo { Nome = "c", Largura = 10 }, new Relatorio.Campo { Nome = "v", Largura = 10 } };
+            Assert.Equal(Relatorio.Totalizacao.DetalhamentoNivel.AgrupamentoAcima, Assert.Single(Relatorio.Totalizacao.TotalizacaoCriar(campos, "t", "c", 1, true, "Total", "Sum;v;N2")).Detalhamento);
 
             var soAgrupa = new Relatorio.Totalizacao("=1");
             Assert.Equal(Relatorio.Totalizacao.DetalhamentoNivel.Agrupamento, soAgrupa.Detalhamento);

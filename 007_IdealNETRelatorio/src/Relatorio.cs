@@ -199,7 +199,7 @@ namespace Ideal.NET.Relatorio
 
                 // Value layout: "Label:Grouping;Label1:Aggregate1;...". The first part is the
                 // group, with an optional label before the first ':'. The other parts without a
-                // ':' are dropped.
+                // ':' are dropped; with no other part, both lists are empty.
                 var valoresAgrupamento = ValorPrimeiro.Split(';');
                 if (valoresAgrupamento.Length >= 1)
                 {
@@ -214,7 +214,7 @@ namespace Ideal.NET.Relatorio
                     else
                         this.Agrupamento = valoresAgrupamento[0];
                 }
-                if (valoresAgrupamento.Length >= 2)
+                if (valoresAgrupamento.Length >= 1)
                 {
                     bool pref = true;
                     var rotulos = new List<string>();
@@ -326,7 +326,7 @@ namespace Ideal.NET.Relatorio
             {
                 // The flag decides whether Rotulo and the aggregates go to the header (first pass)
                 // or to the footer (second pass). The fill follows the same side.
-                return totalizacaoCriarI(Campos, AgregacaoNome, Agrupamento, AgregacoesCabecalho ? null : Rotulo, AgregacoesCabecalho ? Preenchimento : 0, AgregacoesCabecalho ? Agregacoes : null, AgregacoesCabecalho ? Rotulo : null, AgregacoesCabecalho ? 0 : Preenchimento, AgregacoesCabecalho ? null : Agregacoes);
+                return totalizacaoCriarI(Campos, AgregacaoNome, Agrupamento, AgregacoesCabecalho ? Rotulo : null, AgregacoesCabecalho ? Preenchimento : 0, AgregacoesCabecalho ? Agregacoes : null, AgregacoesCabecalho ? null : Rotulo, AgregacoesCabecalho ? 0 : Preenchimento, AgregacoesCabecalho ? null : Agregacoes);
             }
             //Rodapé
             public static Totalizacao[] TotalizacaoCriar(Campo[] Campos, string AgregacaoNome, string Agrupamento, int Preenchimento, params string[] Agregacoes)
@@ -469,7 +469,7 @@ namespace Ideal.NET.Relatorio
 #pragma warning disable IDE1006 // Estilos de Nomenclatura
         private static string _URI = @"http://schemas.microsoft.com/sqlserver/reporting/2008/01/reportdefinition";
         private static string _URIrd = @"http://schemas.microsoft.com/SQLServer/reporting/reportdesigner";
-        private static List<DadosChaveValor> _Origens = new List<DadosChaveValor>();
+        private List<DadosChaveValor> _Origens = new List<DadosChaveValor>();
         private static CelulaBordas _bordaPadrao;
 #pragma warning restore IDE1006 // Estilos de Nomenclatura
 
@@ -502,7 +502,7 @@ namespace Ideal.NET.Relatorio
         {
             // Abrir returns null in "DIRETO" print mode, so this cast and the next call need a
             // mode other than direct printing.
-            var frm = (frmRelatorio)Abrir(Dados, RelatoriosPersonalizados, Parametros, Campos, Totalizacoes);
+            using var frm = (frmRelatorio)Abrir(Dados, RelatoriosPersonalizados, Parametros, Campos, Totalizacoes);
             var retorno = frm.ArquivoExportar(Arquivo, Formato);
             return retorno;
         }
@@ -595,10 +595,10 @@ namespace Ideal.NET.Relatorio
                 //para isso deve ser a mesmo nome da origem (diferença de maiúsculas e minúsculas não interferem)
                 var tmpCampos = new List<Campo>();
                 string dadosPrincipal = "";
-                // If there is no keyless origin, the main data must be under this name, otherwise
-                // the lookup below throws.
+                // If there is no keyless origin, the main data must be under the layouts' main
+                // name, otherwise the lookup below throws.
                 if (!dados.ContainsKey(dadosPrincipal))
-                    dadosPrincipal = "Etiqueta140x190";
+                    dadosPrincipal = "dtsModelo";
                 if (dados[dadosPrincipal] is DataTable[])
                 {
                     foreach (DataColumn item in ((DataTable[])dados[dadosPrincipal])[0].Columns)
@@ -1075,11 +1075,21 @@ namespace Ideal.NET.Relatorio
                     Type campoTipo = campo.DataType;
                     Dados_CamposParametrosTotalizacoesSeNecessCriar(campoNome, campoValor, campoTipo, criarCampo, alterarTipoCampo, criarTotalizacao, ref Campos, ref Parametros, ref Totalizacoes);
                 }
+                // A table counts as data only when it has a first row.
+                primeiroDado = dadosPrimeiro != null;
+            }
+            else if (dadosPrimeiro is Dictionary<string, object>)
+            {
+                // A list of dictionaries, which gives no element type, takes its fields from the
+                // keys of the first one.
+                foreach (var campo in (Dictionary<string, object>)dadosPrimeiro)
+                    Dados_CamposParametrosTotalizacoesSeNecessCriar(campo.Key, campo.Value, campo.Value?.GetType() ?? typeof(object), criarCampo, alterarTipoCampo, criarTotalizacao, ref Campos, ref Parametros, ref Totalizacoes);
             }
             else
             {
                 //caso que não seja os tipos conhecidos, os campos são obtidos das propriedades do tipo dos elementos da coleção
-                ColunasTiposListar(linhaTipo, false, out PropertyInfo[] campos);
+                // A non-generic collection gives no element type, so its first element's is used.
+                ColunasTiposListar(linhaTipo ?? dadosPrimeiro?.GetType() ?? typeof(object), false, out PropertyInfo[] campos);
                 foreach (var campo in campos)
                 {
                     string campoNome = campo.Name;
@@ -2034,13 +2044,14 @@ namespace Ideal.NET.Relatorio
             //ajusta proporcionalmente, arredondando para valores inteiros
             double acc = 0;
             Campo mainiis = null;
+            double mainiisLargura = 0;
             var campos = Campos.Where(c => ColunasIgnorar == null || !ColunasIgnorar.Contains(c.Nome)).ToArray();
             foreach (Campo item in campos)
             {
                 // Keeps the first column with the largest width, measured before rescaling, to
                 // absorb any rounding difference.
-                if (mainiis == null || item.Largura > mainiis.Largura)
-                    mainiis = item;
+                if (mainiis == null || item.Largura > mainiisLargura)
+                { mainiis = item; mainiisLargura = item.Largura; }
                 // Spreads the available width over the columns that are not ignored, in proportion
                 // to their current width, and rounds each to a whole number. For example, widths
                 // 20, 30 and 50 with a total of 250 become 50, 75 and 125. Ignored columns keep
@@ -2121,7 +2132,7 @@ namespace Ideal.NET.Relatorio
                     // The alignment slot is written only when it or an expression is present, and
                     // is trimmed away otherwise.
                     if (campo.Alinhamento != AlinhamentoPosicoes.Padrao || !string.IsNullOrWhiteSpace(campo.Valor1 as string))
-                        formato += campo.Alinhamento.ToString() + ";";
+                        formato += campo.Alinhamento.ToString().ToLower() + ";";
                     formato += (campo.Valor1 ?? "").ToString() + ";";
                     for (; formato.EndsWith(";"); formato = formato.Substring(0, formato.Length - 1))
                     {

@@ -67,9 +67,8 @@ namespace Ideal.NET.Relatorio
         public XmlDocument DocumentoSub1CacheXML
         {
             get {
-                // Count is used as a proxy for presence, so this holds only while keys are filled
-                // in order; with keys 0 and 3 set, Count is 2 and key 1 still throws.
-                if (_DocumentoXMLCache.Count > 1)
+                // An unset slot gives null, whichever other slots are set.
+                if (_DocumentoXMLCache.ContainsKey(1))
                     return _DocumentoXMLCache[1];
                 else
                     return null;
@@ -77,10 +76,10 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[1] = value;
-				// A name must already exist for this number in _subRelatorioNomes, which only
-				// DocumentoSubsCacheXMLDefinir adds; without it this line throws
-				// KeyNotFoundException after the cache is already updated.
-				base.LocalReport.LoadSubreportDefinition(_subRelatorioNomes[1],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[1].OuterXml)));
+				// The layout is loaded once a name exists for this number in _subRelatorioNomes,
+				// which only DocumentoSubsCacheXMLDefinir adds; until then it is only cached, and
+				// DocumentoSubsCacheXMLDefinir loads it when it names the slot.
+				if (_subRelatorioNomes.ContainsKey(1)) base.LocalReport.LoadSubreportDefinition(_subRelatorioNomes[1],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[1].OuterXml)));
             }
         }
 
@@ -99,7 +98,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 2)
+                if (_DocumentoXMLCache.ContainsKey(2))
                     return _DocumentoXMLCache[2];
                 else
                     return null;
@@ -107,7 +106,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[2] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[2],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[2].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(2)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[2],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[2].OuterXml)));
             }
         }
 
@@ -126,7 +125,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 3)
+                if (_DocumentoXMLCache.ContainsKey(3))
                     return _DocumentoXMLCache[3];
                 else
                     return null;
@@ -134,7 +133,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[3] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[3],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[3].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(3)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[3],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[3].OuterXml)));
             }
         }
 
@@ -153,7 +152,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 4)
+                if (_DocumentoXMLCache.ContainsKey(4))
                     return _DocumentoXMLCache[4];
                 else
                     return null;
@@ -161,7 +160,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[4] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[4],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[4].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(4)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[4],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[4].OuterXml)));
             }
         }
 
@@ -180,7 +179,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 5)
+                if (_DocumentoXMLCache.ContainsKey(5))
                     return _DocumentoXMLCache[5];
                 else
                     return null;
@@ -188,7 +187,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[5] = value;
-                LocalReport.LoadSubreportDefinition(_subRelatorioNomes[5]  , new MemoryStream( Encoding.UTF8.GetBytes( _DocumentoXMLCache[5].OuterXml )));
+                if (_subRelatorioNomes.ContainsKey(5)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[5]  , new MemoryStream( Encoding.UTF8.GetBytes( _DocumentoXMLCache[5].OuterXml )));
             }
         }
 
@@ -207,7 +206,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 6)
+                if (_DocumentoXMLCache.ContainsKey(6))
                     return _DocumentoXMLCache[6];
                 else
                     return null;
@@ -215,7 +214,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[6] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[6],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[6].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(6)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[6],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[6].OuterXml)));
             }
         }
 
@@ -234,7 +233,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 7)
+                if (_DocumentoXMLCache.ContainsKey(7))
                     return _DocumentoXMLCache[7];
                 else
                     return null;
@@ -242,7 +241,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[7] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[7],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[7].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(7)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[7],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[7].OuterXml)));
             }
         }
 
@@ -261,7 +260,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 8)
+                if (_DocumentoXMLCache.ContainsKey(8))
                     return _DocumentoXMLCache[8];
                 else
                     return null;
@@ -269,7 +268,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[8] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[8],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[8].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(8)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[8],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[8].OuterXml)));
             }
         }
 
@@ -288,7 +287,7 @@ namespace Ideal.NET.Relatorio
         {
             get
             {
-                if (_DocumentoXMLCache.Count > 9)
+                if (_DocumentoXMLCache.ContainsKey(9))
                     return _DocumentoXMLCache[9];
                 else
                     return null;
@@ -296,7 +295,7 @@ namespace Ideal.NET.Relatorio
             set
             {
                 _DocumentoXMLCache[9] = value;
-				LocalReport.LoadSubreportDefinition(_subRelatorioNomes[9],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[9].OuterXml)));
+				if (_subRelatorioNomes.ContainsKey(9)) LocalReport.LoadSubreportDefinition(_subRelatorioNomes[9],new MemoryStream(Encoding.UTF8.GetBytes(_DocumentoXMLCache[9].OuterXml)));
             }
         }
 
@@ -331,9 +330,10 @@ namespace Ideal.NET.Relatorio
 					var numero = SubRelatorios.ToList().IndexOf(relatorio) + 1;
                     var nuRelatorio = numero;
 
-					var relat = relatorio.Value;
+					var relat = relatorio.Value ?? (_DocumentoXMLCache.ContainsKey(nuRelatorio) ? _DocumentoXMLCache[nuRelatorio] : null);
                     // The name is stored even when the XML is null, so a later string or XML
-                    // assignment to this slot can find it.
+                    // assignment to this slot can find it; a layout already cached for the slot is
+                    // loaded under it.
                     _subRelatorioNomes[nuRelatorio] = relatorio.Key;
 
 					if (relat != null)

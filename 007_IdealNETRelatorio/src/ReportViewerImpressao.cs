@@ -33,7 +33,7 @@ namespace Ideal.NET.Relatorio
         {
             // Each event prints the next page stream; _paginaAtual must start at 0 before Print is
             // called.
-            var pageImage = new Metafile(_streams[_paginaAtual]);
+            using var pageImage = new Metafile(_streams[_paginaAtual]);
 
             ev.Graphics.DrawImage(pageImage, ev.PageBounds);
             _paginaAtual++;
@@ -73,6 +73,8 @@ namespace Ideal.NET.Relatorio
 
 
 
+            // The page streams of an earlier call are closed before new ones are rendered.
+            Dispose();
             _streams = new List<Stream>();
             Warning[] warnings;
             Report.Render("Image", deviceInfo, this.streamObter, out warnings);
@@ -87,7 +89,7 @@ namespace Ideal.NET.Relatorio
             if (_streams == null || _streams.Count == 0)
                 return;
             
-            System.Drawing.Printing.PrintDocument printDoc =  new System.Drawing.Printing.PrintDocument();
+            using System.Drawing.Printing.PrintDocument printDoc =  new System.Drawing.Printing.PrintDocument();
 
             if (ImpressaoConfigs != null)
                 printDoc.PrinterSettings = ImpressaoConfigs;
