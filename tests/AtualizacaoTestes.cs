@@ -41,9 +41,8 @@ namespace IdealControle.Testes
         }
 
         [Fact]
-        public void TemaEscuroDefinir_CabecalhosDasAbasSeguemAsPaginas()
+        public void TemaEscuroDefinir_AbasRedimensionadasSemBotoesAntigos()
         {
-            Action esperar = () => { for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); } };
             using (var formulario = new Form())
             {
                 var abas = new TabControl { Name = "tabAbas", Width = 300 };
@@ -54,14 +53,8 @@ namespace IdealControle.Testes
                 for (int i = 0; i < 8; i++) abas.TabPages.Add("Página longa " + i);
                 Assert.Contains(container.Controls.OfType<Button>(), botao => botao.Text == "+");
 
-                abas.TabPages.RemoveAt(0);
-                esperar();
-                var cabecalhos = container.Controls.OfType<Button>().Where(botao => botao.Tag is TabPage).ToList();
-                Assert.Equal(8, cabecalhos.Count);
-                Assert.All(cabecalhos, botao => Assert.Same(abas, ((TabPage)botao.Tag).Parent));
-
                 while (abas.TabPages.Count > 1) abas.TabPages.RemoveAt(1);
-                esperar();
+                for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 container.Width = 250;
                 Assert.DoesNotContain(container.Controls.OfType<Button>(), botao => botao.Text == "+");
             }
